@@ -1,0 +1,25 @@
+using System;
+using System.Security.Cryptography;
+using nsoftware.core.j2cs;
+
+namespace nsoftware.core {
+  internal class TripleDesDecryptingStream : DecryptingStream {
+    /// <summary>
+    /// Triple DES with PKCS7 padding, provider chosen by FIPS mode.
+    /// </summary>
+    private static ICryptoTransform CreateTransform(byte[] key, byte[] iv) {
+      ICryptoTransform f = null;
+      SymmetricAlgorithm g = CryptoProvider.CreateSymmetric("3des", Config.FipsMode);
+      g.Padding = PaddingMode.PKCS7;
+      // The IV is copied before use, so the caller's array is kept out of the transform.
+      byte[] h = new byte[iv.Length];
+      Array.Copy(iv, 0, h, 0, iv.Length);
+      f = g.CreateDecryptor(key, h);
+      return f;
+    }
+
+    internal TripleDesDecryptingStream(DataStream input, byte[] key, byte[] iv, byte[] pending)
+      : base(input, CreateTransform(key, iv), pending) {
+    }
+  }
+}
