@@ -75,7 +75,7 @@ namespace EFTWebmail
 
             // Registration is started only while it is not yet registered. The lock keeps other
             // threads from reading Application state in the middle of the call.
-            if (Registration.RegistrationType !=  Registration.RegType.Registered) {
+            if (Registration.RegistrationType !=  Registration.RegType.REG_FULL) {
 
                 Application.Lock();
                 Registration.Initiate(); // registration
@@ -101,11 +101,14 @@ namespace EFTWebmail
             // log event
             string shutDownMessage;
             // _theRuntime is a  static field in .Net Framework 4.x
-            var runtime = (HttpRuntime)typeof(HttpRuntime).InvokeMember("_theRuntime",
+            // Runtimes without the private field (Mono) take the "Could not get HttpRuntime" branch.
+            HttpRuntime runtime = null;
+            try { runtime = (HttpRuntime)typeof(HttpRuntime).InvokeMember("_theRuntime",
              System.Reflection.BindingFlags.NonPublic
             | System.Reflection.BindingFlags.Static
             | System.Reflection.BindingFlags.GetField,
-            null, null, null);
+            null, null, null); }
+            catch (MissingFieldException) { }
 
             // The private HttpRuntime fields are read by reflection to log why the last shutdown
             // happened. If the runtime instance is missing, a plain message is logged and startup
@@ -137,7 +140,7 @@ namespace EFTWebmail
             }
 
             // The start record is written at Verbose level, while the stop record in
-            // Application_End is written at Critical level.
+            // Application_End is written at Error level.
             GlobalFunction.Log(shutDownMessage, LogLevelTypes.Verbose);
 
         }
@@ -152,11 +155,14 @@ namespace EFTWebmail
 
             string shutDownMessage;
             // _theRuntime is a  static field in .Net Framework 4.x
-            var runtime = (HttpRuntime)typeof(HttpRuntime).InvokeMember("_theRuntime",
+            // Runtimes without the private field (Mono) take the "Could not get HttpRuntime" branch.
+            HttpRuntime runtime = null;
+            try { runtime = (HttpRuntime)typeof(HttpRuntime).InvokeMember("_theRuntime",
              System.Reflection.BindingFlags.NonPublic
             | System.Reflection.BindingFlags.Static
             | System.Reflection.BindingFlags.GetField,
-            null, null, null);
+            null, null, null); }
+            catch (MissingFieldException) { }
 
             if (runtime == null)
             {
@@ -183,7 +189,7 @@ namespace EFTWebmail
                     shutDownStack);
             }
 
-            GlobalFunction.Log(shutDownMessage, LogLevelTypes.Critical);
+            GlobalFunction.Log(shutDownMessage, LogLevelTypes.Error);
 
         }
 
@@ -308,12 +314,12 @@ namespace EFTWebmail
             if (short.TryParse(ConfigurationManager.AppSettings["LogLevel"], out LogLevelRead))
             {
                 // For example, LogLevel "5" is stored as (LogLevelTypes)5 whether or not that
-                // member exists. A value that does not parse gives Critical.
+                // member exists. A value that does not parse gives Error.
                 Configuration.Adhoc.LogLevel = (LogLevelTypes)LogLevelRead;
             }
             else
             {
-                Configuration.Adhoc.LogLevel = LogLevelTypes.Critical;
+                Configuration.Adhoc.LogLevel = LogLevelTypes.Error;
             }
 
             if (!string.IsNullOrEmpty(ConfigurationManager.AppSettings["TempFolder"]))
@@ -334,7 +340,7 @@ namespace EFTWebmail
             }
             else
             {
-                Configuration.Adhoc.UploadProtocol = ProtocolTypes.SFTP;
+                Configuration.Adhoc.UploadProtocol = ProtocolTypes.SFTP2;
             }
 
             if (!int.TryParse(ConfigurationManager.AppSettings["UploadPort"], out Configuration.Adhoc.UploadPort))
@@ -361,7 +367,7 @@ namespace EFTWebmail
             }
             else
             {
-                Configuration.Adhoc.EmailBehavior = EmailBehaviorTypes.EmailPassword;
+                Configuration.Adhoc.EmailBehavior = EmailBehaviorTypes.UsernameAndPasswordInOneEmailToRecipient;
             }
 
             if (!int.TryParse(ConfigurationManager.AppSettings["PasswordEmailOffset"], out Configuration.Adhoc.PasswordEmailOffset))
@@ -429,7 +435,7 @@ namespace EFTWebmail
             }
             else
             {
-                Configuration.SMTP.AuthenticateMethod = SMTPAuthenticateTypes.basic;
+                Configuration.SMTP.AuthenticateMethod = SMTPAuthenticateTypes.BasicDigest;
             }
 
             Configuration.SMTP.SendUserName = ConfigurationManager.AppSettings["SendUserName"];

@@ -31,9 +31,9 @@ public class ErrorPopup : System.Web.UI.Page, System.Web.SessionState.IRequiresS
         }
     }
     
-    protected ASP.global_asax ApplicationInstance {
+    protected EFTWebmail.Global ApplicationInstance {
         get {
-            return ((ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((EFTWebmail.Global)(this.Context.ApplicationInstance));
         }
     }
     

@@ -18,9 +18,9 @@ public class ExpiredVersion : System.Web.UI.Page, System.Web.SessionState.IRequi
         }
     }
     
-    protected ASP.global_asax ApplicationInstance {
+    protected EFTWebmail.Global ApplicationInstance {
         get {
-            return ((ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((EFTWebmail.Global)(this.Context.ApplicationInstance));
         }
     }
 

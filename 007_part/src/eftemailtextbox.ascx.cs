@@ -28,9 +28,9 @@ public class wuc_EFTEmailTextBox : System.Web.UI.UserControl
         get{return (DefaultProfile)Context.Profile;}
     }
 
-    protected ASP.global_asax ApplicationInstance
+    protected EFTWebmail.Global ApplicationInstance
     {
-        get{return (ASP.global_asax)this.Context.ApplicationInstance;}
+        get{return (EFTWebmail.Global)this.Context.ApplicationInstance;}
     }
 
     public string EmailValues

@@ -26,9 +26,9 @@ using Caldavel.EFTAdhoc.ActiveDirectory;
 			get { return (System.Web.Profile.DefaultProfile)Context.Profile; }
 		}
 
-		protected ASP.global_asax ApplicationInstance
+		protected EFTWebmail.Global ApplicationInstance
 		{
-			get { return (ASP.global_asax)Context.ApplicationInstance; }
+			get { return (EFTWebmail.Global)Context.ApplicationInstance; }
 		}
 
         #region "Event Personalizations"
@@ -58,7 +58,7 @@ using Caldavel.EFTAdhoc.ActiveDirectory;
 			}
 			catch (Exception ex)
 			{
-				GlobalFunction.Log(string.Format("Failed to load startup page Error: {0} \n\n\n StackTrace: {1}", ex.Message, ex.StackTrace), Caldavel.EFTAdhoc.Client.LogLevelTypes.Minimal);
+				GlobalFunction.Log(string.Format("Failed to load startup page Error: {0} \n\n\n StackTrace: {1}", ex.Message, ex.StackTrace), Caldavel.EFTAdhoc.Client.LogLevelTypes.Error);
 				Session.Add("Error", ex.Message);
 				Server.Transfer("Error.aspx");
 			}
@@ -105,7 +105,7 @@ using Caldavel.EFTAdhoc.ActiveDirectory;
 			myEFTAdhoc.HTTPFilesToSend = CurrentContext.Request.Files;
 
 			EFTAdhoc.EFTAdhocValidationStatus varIsValidLocal = myEFTAdhoc.validate();
-			if (varIsValidLocal == EFTAdhoc.EFTAdhocValidationStatus.IsValid)
+			if (varIsValidLocal == EFTAdhoc.EFTAdhocValidationStatus.Ok)
 			{
 				try
 				{
@@ -117,7 +117,7 @@ using Caldavel.EFTAdhoc.ActiveDirectory;
 				}
 				catch (Exception ex)
 				{
-					GlobalFunction.Log(string.Format("Failed in SendButton: {0} \n\n\n StackTrace: {1}", ex.Message, ex.StackTrace), Caldavel.EFTAdhoc.Client.LogLevelTypes.Minimal);
+					GlobalFunction.Log(string.Format("Failed in SendButton: {0} \n\n\n StackTrace: {1}", ex.Message, ex.StackTrace), Caldavel.EFTAdhoc.Client.LogLevelTypes.Error);
 					Session.Add("Error", ex.Message);
 					Server.Transfer("Error.aspx");
 
@@ -177,9 +177,9 @@ using Caldavel.EFTAdhoc.ActiveDirectory;
 					adUserObject.LoadConfiguration();
 
 					if (User.Identity.AuthenticationType.ToString().ToUpper().Trim() == "BASIC") {
-						GlobalFunction.Log("Basic Authentication Detected", LogLevelTypes.Debug);
+						GlobalFunction.Log("Basic Authentication Detected", LogLevelTypes.Verbose);
 					} else {
-						GlobalFunction.Log("Windows Authentication Detected", LogLevelTypes.Debug);
+						GlobalFunction.Log("Windows Authentication Detected", LogLevelTypes.Verbose);
 					}
 
 					if (!(string.IsNullOrEmpty(Application["AD-AuthorizedGroupListName"].ToString())) && Application["AD-AuthorizedGroupListName"].ToString() != "*") {
@@ -189,7 +189,7 @@ using Caldavel.EFTAdhoc.ActiveDirectory;
 					}
 
 				} catch (Exception ex) {
-					GlobalFunction.Log(string.Format(" An Internal error has occurred. Error Code 10028, Error: {0} StackTrace: {1}", ex.Message, ex.StackTrace), Caldavel.EFTAdhoc.Client.LogLevelTypes.Minimal);
+					GlobalFunction.Log(string.Format(" An Internal error has occurred. Error Code 10028, Error: {0} StackTrace: {1}", ex.Message, ex.StackTrace), Caldavel.EFTAdhoc.Client.LogLevelTypes.Error);
 					throw new ApplicationException("An Internal error has occurred. Error Code 10028", ex);
 				}
 			}
@@ -214,7 +214,7 @@ using Caldavel.EFTAdhoc.ActiveDirectory;
 							}
 						}
 					} catch (Exception ex) {
-						GlobalFunction.Log(string.Format(" An Internal error has occurred. Error Code 10028, Error: {0} StackTrace: {1}", ex.Message, ex.StackTrace), Caldavel.EFTAdhoc.Client.LogLevelTypes.Minimal);
+						GlobalFunction.Log(string.Format(" An Internal error has occurred. Error Code 10028, Error: {0} StackTrace: {1}", ex.Message, ex.StackTrace), Caldavel.EFTAdhoc.Client.LogLevelTypes.Error);
 						throw new ApplicationException("An Internal error has occurred. Error Code 10028", ex);
 					}
 
@@ -242,7 +242,7 @@ using Caldavel.EFTAdhoc.ActiveDirectory;
 
 			private void ProcessRegistration()
 			{
-				if (Registration.RegistrationType == Registration.RegType.Unregistered)
+				if (Registration.RegistrationType == Registration.RegType.REG_TRIAL)
 				{
 					this.TrialPanel.Visible = true;
 					if (Registration.RemainingTransactions > 0)
@@ -257,7 +257,7 @@ using Caldavel.EFTAdhoc.ActiveDirectory;
 
 				}
 
-				if (Registration.RegistrationType == Registration.RegType.Registered | Registration.RegistrationType == Registration.RegType.Unregistered & Registration.RemainingTransactions > 0)
+				if (Registration.RegistrationType == Registration.RegType.REG_FULL | Registration.RegistrationType == Registration.RegType.REG_TRIAL & Registration.RemainingTransactions > 0)
 				{
 					this.SendButton.Enabled = true;
 					this.SendButton.Attributes.Add("alt", "Send Info");
@@ -279,7 +279,7 @@ using Caldavel.EFTAdhoc.ActiveDirectory;
 					}
 					catch (UnauthorizedAccessException ex)
 					{
-						GlobalFunction.Log(string.Format("Error: {0} StackTrace: {1}", ex.Message, ex.StackTrace), Caldavel.EFTAdhoc.Client.LogLevelTypes.Minimal);
+						GlobalFunction.Log(string.Format("Error: {0} StackTrace: {1}", ex.Message, ex.StackTrace), Caldavel.EFTAdhoc.Client.LogLevelTypes.Error);
 						throw new ApplicationException("An Internal error has occurred. Error Code 10007", ex);
 					}
 				}
@@ -300,7 +300,7 @@ using Caldavel.EFTAdhoc.ActiveDirectory;
 					}
 					else
 					{
-						GlobalFunction.Log("No incoming address book cookie found.", LogLevelTypes.Debug);
+						GlobalFunction.Log("No incoming address book cookie found.", LogLevelTypes.Verbose);
 					}
 
 					//Build the list of recipients from the To, Cc, and Bcc boxes
@@ -348,7 +348,7 @@ using Caldavel.EFTAdhoc.ActiveDirectory;
 				Response.Cookies[cookieName].Value = cookieValue;
 				//the cookie will hold for the given number of days
 				Response.Cookies[cookieName].Expires = System.DateTime.Now.AddDays(expireDays);
-				GlobalFunction.Log(string.Format("We are setting the Address Book cookie to: {0}\n", cookieValue), LogLevelTypes.Debug);
+				GlobalFunction.Log(string.Format("We are setting the Address Book cookie to: {0}\n", cookieValue), LogLevelTypes.Verbose);
 			}
 
 		#endregion

@@ -25,11 +25,11 @@ public class wuc_ToggleButton : System.Web.UI.UserControl
         }
     }
 
-    protected ASP.global_asax ApplicationInstance
+    protected EFTWebmail.Global ApplicationInstance
     {
         get
         {
-            return (ASP.global_asax)this.Context.ApplicationInstance;
+            return (EFTWebmail.Global)this.Context.ApplicationInstance;
         }
     }
 

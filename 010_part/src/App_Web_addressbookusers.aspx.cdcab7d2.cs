@@ -64,12 +64,12 @@ public partial class AddressBookUsers : global::System.Web.UI.Page, global::Syst
     /// <remarks>
     /// Auto-generated property.
     /// </remarks>
-    protected global::ASP.global_asax ApplicationInstance {
+    protected global::EFTWebmail.Global ApplicationInstance {
         // Casts to the application's Global.asax class, so members defined there can be reached
         // without casting at each use.
         get {
             // The cast fails if the running application instance is not that class.
-            return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((global::EFTWebmail.Global)(this.Context.ApplicationInstance));
         }
     }
 }

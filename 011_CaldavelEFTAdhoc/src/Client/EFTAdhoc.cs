@@ -302,12 +302,12 @@ namespace Caldavel.EFTAdhoc.Client
 
                 //clean up references
                 // manually release handles
-                while (Marshal.ReleaseComObject(serverInfo.oSite) > 0) ;
+                while (Marshal.IsComObject(serverInfo.oSite) && Marshal.ReleaseComObject(serverInfo.oSite) > 0) ;
                 serverInfo.oSite = null;
                 // The server is closed before its wrapper is released, because Close cannot be
                 // called on a released object.
                 serverInfo.oServer.Close();
-                while (Marshal.ReleaseComObject(serverInfo.oServer) > 0) ;
+                while (Marshal.IsComObject(serverInfo.oServer) && Marshal.ReleaseComObject(serverInfo.oServer) > 0) ;
                 serverInfo.oServer = null;
 
             }
@@ -385,7 +385,7 @@ namespace Caldavel.EFTAdhoc.Client
                 string lFileList = "";
                 foreach (KeyValuePair<String, FileInfo> temporaryFile in m_arLocalTemporaryUploadedFiles)
                 {
-                    if (Configuration.MailContent.EmailTemplateFormat == EmailTemplateFormatTypes.HTML)
+                    if (Configuration.MailContent.EmailTemplateFormat == EmailTemplateTypes.HTML)
                         lFileList = lFileList + System.IO.Path.GetFileName(temporaryFile.Key) + "<BR>";
                     else
                         lFileList = lFileList + System.IO.Path.GetFileName(temporaryFile.Key) + "\n";
@@ -393,7 +393,7 @@ namespace Caldavel.EFTAdhoc.Client
 
                 mailhlp.MailValues = new System.Collections.Hashtable();
 
-                if (Configuration.MailContent.EmailTemplateFormat == EmailTemplateFormatTypes.HTML)
+                if (Configuration.MailContent.EmailTemplateFormat == EmailTemplateTypes.HTML)
                 {
                     // In HTML mode, the notes and subject are HTML-encoded before substitution,
                     // and newlines become <BR>. The plain-text path inserts them unchanged.
@@ -418,7 +418,7 @@ namespace Caldavel.EFTAdhoc.Client
                 mailhlp.MailValues.Add(@"\%SINGLE_CLICK_URL\%", Configuration.MailContent.URLPattern + "?wtcQID=" + GlobalFunction.Encode64(TemporaryUserName + ":" + TemporaryPassword));
                 mailhlp.MailValues.Add(@"\%USERNAME\%", this.TemporaryUserName);
                 mailhlp.MailValues.Add(@"\%PASSWORD\%", this.TemporaryPassword);
-                if (Configuration.MailContent.EmailTemplateFormat == EmailTemplateFormatTypes.HTML)
+                if (Configuration.MailContent.EmailTemplateFormat == EmailTemplateTypes.HTML)
                 {
                     if (Configuration.MailContent.RemoveImageLogoAttachment)
                     {
@@ -446,7 +446,7 @@ namespace Caldavel.EFTAdhoc.Client
                 // end with one.
                 mailhlp.ImageLogoFile = new System.IO.FileInfo(this.ImageLogoPath + Configuration.MailContent.ImageLogoFileName);
                 #endregion
-                if (Configuration.MailContent.EmailTemplateFormat == EmailTemplateFormatTypes.HTML)
+                if (Configuration.MailContent.EmailTemplateFormat == EmailTemplateTypes.HTML)
                 {
                     switch (Configuration.Adhoc.EmailBehavior)
                     {
@@ -737,7 +737,7 @@ namespace Caldavel.EFTAdhoc.Client
                 GlobalFunction.Log(String.Format("   Successfully created temporary user for Setting level '{0}'. ", settingLevelName), LogLevelTypes.Info);
 
 
-                while (Marshal.ReleaseComObject(UserSiteSettings) > 0) ;
+                while (Marshal.IsComObject(UserSiteSettings) && Marshal.ReleaseComObject(UserSiteSettings) > 0) ;
                 UserSiteSettings = null;
                 GlobalFunction.Log("END-> Create Temporary User", LogLevelTypes.Events);
             }
@@ -761,6 +761,7 @@ namespace Caldavel.EFTAdhoc.Client
             }
             catch (System.FormatException)
             {
+                password = Configuration.EFTServerRemoteAdministration.AdminPassword;
                 // The password is passed as a format argument but is not placed in the message, so
                 // it never reaches the log.
                 GlobalFunction.Log(String.Format("   Base64 decoding of password from '*******' failed!  We are going to use the password verbatim.  Please encode your password for increased security.\n", password), LogLevelTypes.Error);
@@ -1044,9 +1045,9 @@ namespace Caldavel.EFTAdhoc.Client
                         GlobalFunction.Log(String.Format("   Files cannot be delivery due to the Path '{0}' is greater than {1} characters. Please change this Phisycal path changing the SAT UserSetting Path on EFT Server. ",strUploadFolderPhis,MAX_FILENAME_LENGTH), LogLevelTypes.Error);
                         throw new ApplicationException("An Internal error has occurred. Error Code 10028", null);
                     }
-                    while (Marshal.ReleaseComObject(UserSiteSettings) > 0) ;
+                    while (Marshal.IsComObject(UserSiteSettings) && Marshal.ReleaseComObject(UserSiteSettings) > 0) ;
                     UserSiteSettings = null;
-                    while (Marshal.ReleaseComObject(COMClientSetting) > 0) ;
+                    while (Marshal.IsComObject(COMClientSetting) && Marshal.ReleaseComObject(COMClientSetting) > 0) ;
                     COMClientSetting = null;
                 }
                 else
@@ -1110,7 +1111,7 @@ namespace Caldavel.EFTAdhoc.Client
                                 GlobalFunction.Log(String.Format("Error: {0} StackTrace: {1}", ueEx.Message, ueEx.StackTrace), LogLevelTypes.Error);
                                 throw new ApplicationException("An Internal error has occurred. Error Code 10008", ueEx);
                             }
-                            while (Marshal.ReleaseComObject(ftpd) > 0) ;
+                            while (Marshal.IsComObject(ftpd) && Marshal.ReleaseComObject(ftpd) > 0) ;
                             ftpd = null;
                         }
                     }
@@ -1399,7 +1400,7 @@ namespace Caldavel.EFTAdhoc.Client
                 // The server is closed here, but the server and site wrappers are not released.
                 serverInfo.oServer.Close();
                 // manually release handles
-                while (Marshal.ReleaseComObject(COMClientSetting) > 0) ;
+                while (Marshal.IsComObject(COMClientSetting) && Marshal.ReleaseComObject(COMClientSetting) > 0) ;
                 COMClientSetting = null;
 
 
@@ -1479,7 +1480,7 @@ namespace Caldavel.EFTAdhoc.Client
                 // manually release handles
                 if (iciClientSetting != null)
                 {
-                    while (Marshal.ReleaseComObject(iciClientSetting) > 0) ;
+                    while (Marshal.IsComObject(iciClientSetting) && Marshal.ReleaseComObject(iciClientSetting) > 0) ;
                     iciClientSetting = null;
                 }
 

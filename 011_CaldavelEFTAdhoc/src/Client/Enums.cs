@@ -97,3 +97,24 @@ namespace Caldavel.EFTAdhoc.Client
         NTLMChallenge = 2
     }
 }
+
+namespace Caldavel.EFTAdhoc.Client
+{
+    /// <summary>
+    /// Account type handed to the server's CreateUserEx; temporary accounts are the ad hoc users.
+    /// </summary>
+    public enum ClientUserTypes
+    {
+        Temporary = 1,
+    }
+
+    /// <summary>
+    /// Recipient field of an audited email address.
+    /// </summary>
+    public enum EmailTypes
+    {
+        To = 1,
+        CC = 2,
+        Bcc = 3,
+    }
+}

@@ -6,7 +6,7 @@ using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 using Caldavel.EFTAdhoc.Client;
-using Caldavel.EFTAdhoc.Client.Configuration;
+using static Caldavel.EFTAdhoc.Client.Configuration;
 using System.Web;
 using System.Security.Cryptography;
 

@@ -7,7 +7,7 @@ using System.Collections;
 using System.Net.Mime;
 using System.Threading;
 using Caldavel.EFTAdhoc.Client;
-using Caldavel.EFTAdhoc.Client.Configuration;
+using static Caldavel.EFTAdhoc.Client.Configuration;
 using System.Web;
 
 namespace Caldavel.EFTAdhoc.Common
@@ -35,7 +35,7 @@ namespace Caldavel.EFTAdhoc.Common
         {
             string strTmpBuffer = "";
 
-            if (MailContent.EmailTemplateFormat == MailContentType.HTML)
+            if (MailContent.EmailTemplateFormat == EmailTemplateTypes.HTML)
             {
                 if (type == EmailNotificationTemplateTypes.UsernamePasswordTemplate)
                 {
@@ -312,7 +312,7 @@ namespace Caldavel.EFTAdhoc.Common
                 AlternateView alternateView;
                 string logoId = "Logo";
 
-                if (MailContent.EmailTemplateFormat == MailContentType.HTML)
+                if (MailContent.EmailTemplateFormat == EmailTemplateTypes.HTML)
                 {
                     alternateView = AlternateView.CreateAlternateViewFromString(Convert.ToString(p_message), new ContentType("text/html"));
                     if (!MailContent.RemoveImageLogoAttachment)
@@ -340,7 +340,7 @@ namespace Caldavel.EFTAdhoc.Common
                 message.AlternateViews.Add(alternateView);
                 SmtpClient smtpclient = new SmtpClient(SMTP.Server, SMTP.Port);
 
-                if (SMTP.AuthenticateMethod == SMTPAuthenticateTypes.None)
+                if (SMTP.AuthenticateMethod == SMTPAuthenticateTypes.Anonymous)
                 {
                     smtpclient.UseDefaultCredentials = true;
                 }
@@ -375,7 +375,7 @@ namespace Caldavel.EFTAdhoc.Common
                     message.Bcc.Add(p_From.Trim());
 
 
-                if (MailContent.EmailTemplateFormat == MailContentType.HTML) message.IsBodyHtml = true;
+                if (MailContent.EmailTemplateFormat == EmailTemplateTypes.HTML) message.IsBodyHtml = true;
                 else message.IsBodyHtml = false;
 
                 Trace.TraceInformation(String.Format("   Sending Email to: '{0}', Cc:'{1}', Bcc:'{2}'", message.To.ToString(), message.CC.ToString(), message.Bcc.ToString()), LogLevelTypes.Info);
