@@ -1,5 +1,4 @@
 <%@ Control Language="C#" Inherits="wuc_AttachmentsJS" %>
-<div id="attachments">
-    <div><input type="file" name="attachment1" /></div>
-</div>
-<a href="#" onclick="addAttachment(); return false;">Attach another file</a>
+<%-- File inputs are added on the client, one per file, so a send without files posts none. --%>
+<div id="attachments"></div>
+<a id="attachFile" href="#" onclick="addAttachment(); return false;">Attach a file</a>

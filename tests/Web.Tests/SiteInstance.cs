@@ -22,6 +22,7 @@ namespace Web.Tests
         readonly int basePort;
         HttpClient client;
         public CookieContainer Cookies { get; private set; }
+        public HttpClient Client => client;
 
         public SiteInstance(string name, params string[] settings)
         {
@@ -74,7 +75,7 @@ namespace Web.Tests
         /// Posts the page's form back as a browser would: its hidden and text fields (with the
         /// given changes), the event target, and files as multipart parts.
         /// </summary>
-        public string PostBack(string path, string page, string eventTarget, IDictionary<string, string> fields, IDictionary<string, byte[]> files = null)
+        public string PostBack(string path, string page, string eventTarget, IDictionary<string, string> fields, IEnumerable<KeyValuePair<string, byte[]>> files = null)
         {
             var form = new MultipartFormDataContent();
             var values = new Dictionary<string, string>();
@@ -90,13 +91,8 @@ namespace Web.Tests
             values["__EVENTARGUMENT"] = "";
             foreach (var f in fields ?? new Dictionary<string, string>()) values[f.Key] = f.Value;
             foreach (var v in values) form.Add(new StringContent(v.Value), v.Key);
-            if (files == null || files.Count == 0)
-                form.Add(new ByteArrayContent(new byte[0]), "attachment1", "\"\"");
-            else
-            {
-                int i = 1;
-                foreach (var f in files) form.Add(new ByteArrayContent(f.Value), "attachment" + i++, f.Key);
-            }
+            int i = 1;
+            foreach (var f in files ?? new Dictionary<string, byte[]>()) form.Add(new ByteArrayContent(f.Value), "attachment" + i++, f.Key);
             LastResponse = client.PostAsync("http://127.0.0.1:" + HttpPort + "/" + path, form).Result;
             return LastResponse.Content.ReadAsStringAsync().Result;
         }

@@ -23,9 +23,9 @@ namespace Web.Tests
         {
             string page = site.Get("");
             Assert.Contains("There are 10 transactions remaining", page);
-            foreach (var id in new[] { "FromTextBox", "ToTextBox$emailTextBox", "SubjectTextBox", "NotesTextBox", "attachment1" })
+            foreach (var id in new[] { "FromTextBox", "ToTextBox$emailTextBox", "SubjectTextBox", "NotesTextBox" })
                 Assert.Contains("name=\"" + id + "\"", page);
-            foreach (var id in new[] { "SendButton", "ShowCcandBccToggleButton_Button1", "AllowUploadsToggleButton_Button1", "SendmeCopyToggleButton_Button1" })
+            foreach (var id in new[] { "attachFile", "SendButton", "ShowCcandBccToggleButton_Button1", "AllowUploadsToggleButton_Button1", "SendmeCopyToggleButton_Button1" })
                 Assert.Contains("id=\"" + id + "\"", page);
         }
 
