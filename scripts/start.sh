@@ -32,9 +32,9 @@ sed -e "s#@SITE@#$site#g; s#@RUN@#$inst/nginx#g; s#@HTTP_PORT@#$HTTP_PORT#g; s#@
 nginx -c "$inst/nginx/nginx.conf" -p "$inst/nginx/"
 for i in $(seq 1 100); do [ -s "$inst/nginx/nginx.pid" ] && break; sleep 0.1; done
 cp "$inst/nginx/nginx.pid" "$inst/pids/nginx"
-# wait until the application answers
+# wait until the application answers (401: the directory mode's sign-in asks for a user)
 for i in $(seq 1 120); do
   code=$(curl -s -o /dev/null -w '%{http_code}' "http://127.0.0.1:$HTTP_PORT/help.aspx" || true)
-  [ "$code" = 200 ] && break; sleep 0.5
+  case "$code" in 200|401) break;; esac; sleep 0.5
 done
 echo "serving http://127.0.0.1:$HTTP_PORT/ from $site (mail in $inst/mail)"

@@ -62,8 +62,7 @@ namespace Web.Tests
         {
             var site = new SiteInstance("stop");
             var pids = Directory.GetFiles(Path.Combine(site.Dir, "pids")).Select(f => int.Parse(File.ReadAllText(f).Trim())).ToList();
-            // Registration.DataFile (temp/data.dll; Mono's IOMAP puts it in the existing Temp folder)
-            string counter = Directory.GetFiles(site.SiteDir, "data.dll", SearchOption.AllDirectories).Single();
+            string counter = Path.Combine(site.SiteDir, "temp", "data.dll");
             File.Delete(counter);
             site.Stop();
             Assert.True(File.Exists(counter));
