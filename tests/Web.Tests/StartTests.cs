@@ -49,7 +49,7 @@ namespace Web.Tests
                 {
                     string html = site.Get(page);
                     Assert.Contains("not configured correctly", html);
-                    Assert.Contains("<li>", html);
+                    Assert.Contains("<li>An Internal error has occurred. Error Code 10012</li>", html);
                 }
             }
         }
