@@ -153,7 +153,7 @@ namespace nsoftware.IPWorksEDI{
 				try {
 					int redistFlag = 0;
 					// redistFlag is filled in by the lookup but not used afterwards.
-					rtk = nsoftware.IPWorksEDI.LicenseManager.GetLicenseKey(95, typeof(As1sender), ref redistFlag);
+					rtk = nsoftware.IPWorksEDI.LicenseKeys.GetRuntimeKey(95, typeof(As1sender), ref redistFlag);
 				} catch {}
 				return String.IsNullOrEmpty(rtk) ? "" : rtk;
 			}
@@ -910,7 +910,7 @@ namespace nsoftware.IPWorksEDI{
 			// checks rtk, which may be null. After that, rtk_pass skips it. If the check throws,
 			// rtk_pass stays false and the next call tries again. The same guard starts every
 			// public method below.
-			if (!rtk_pass) { nsoftware.IPWorksEDI.LicenseManager.GetLicenseKey(95, typeof(As1sender), rtk); rtk_pass = true; }
+			if (!rtk_pass) { nsoftware.IPWorksEDI.LicenseKeys.ValidateRuntimeKey(95, typeof(As1sender), rtk); rtk_pass = true; }
 			try {
 			// The engine's reply string is returned unchanged.
 			return obj.Config(configurationString);
@@ -921,7 +921,7 @@ namespace nsoftware.IPWorksEDI{
 		
 		/// <summary>Connects to the mail server.</summary>
 		public void Connect() {
-			if (!rtk_pass) { nsoftware.IPWorksEDI.LicenseManager.GetLicenseKey(95, typeof(As1sender), rtk); rtk_pass = true; }
+			if (!rtk_pass) { nsoftware.IPWorksEDI.LicenseKeys.ValidateRuntimeKey(95, typeof(As1sender), rtk); rtk_pass = true; }
 			try {
 				obj.Connect();
 			} catch (nsoftware.async.IPWorksEDIException ex) {
@@ -931,7 +931,7 @@ namespace nsoftware.IPWorksEDI{
 	
 		/// <summary>Deletes a message header and its body from the current mail server.</summary>
 		public void DeleteMessage() {
-			if (!rtk_pass) { nsoftware.IPWorksEDI.LicenseManager.GetLicenseKey(95, typeof(As1sender), rtk); rtk_pass = true; }
+			if (!rtk_pass) { nsoftware.IPWorksEDI.LicenseKeys.ValidateRuntimeKey(95, typeof(As1sender), rtk); rtk_pass = true; }
 			try {
 				obj.DeleteMessage();
 			} catch (nsoftware.async.IPWorksEDIException ex) {
@@ -941,7 +941,7 @@ namespace nsoftware.IPWorksEDI{
 	
 		/// <summary>Disconnects from the mail server.</summary>
 		public void Disconnect() {
-			if (!rtk_pass) { nsoftware.IPWorksEDI.LicenseManager.GetLicenseKey(95, typeof(As1sender), rtk); rtk_pass = true; }
+			if (!rtk_pass) { nsoftware.IPWorksEDI.LicenseKeys.ValidateRuntimeKey(95, typeof(As1sender), rtk); rtk_pass = true; }
 			try {
 				obj.Disconnect();
 			} catch (nsoftware.async.IPWorksEDIException ex) {
@@ -951,7 +951,7 @@ namespace nsoftware.IPWorksEDI{
 	
 		/// <summary>Processes incoming messages in the specified directory.</summary>
 		public void ProcessQueue(string directory) {
-			if (!rtk_pass) { nsoftware.IPWorksEDI.LicenseManager.GetLicenseKey(95, typeof(As1sender), rtk); rtk_pass = true; }
+			if (!rtk_pass) { nsoftware.IPWorksEDI.LicenseKeys.ValidateRuntimeKey(95, typeof(As1sender), rtk); rtk_pass = true; }
 			try {
 				// The directory is passed through unchanged. Any check on it happens in the
 				// engine.
@@ -963,7 +963,7 @@ namespace nsoftware.IPWorksEDI{
 	
 		/// <summary>Queues all messages waiting in the mailbox to the specified directory.</summary>
 		public void Queue(string directory) {
-			if (!rtk_pass) { nsoftware.IPWorksEDI.LicenseManager.GetLicenseKey(95, typeof(As1sender), rtk); rtk_pass = true; }
+			if (!rtk_pass) { nsoftware.IPWorksEDI.LicenseKeys.ValidateRuntimeKey(95, typeof(As1sender), rtk); rtk_pass = true; }
 			try {
 				obj.Queue(directory);
 			} catch (nsoftware.async.IPWorksEDIException ex) {
@@ -973,7 +973,7 @@ namespace nsoftware.IPWorksEDI{
 	
 		/// <summary>Reads the receipt from the mail server.</summary>
 		public void ReadReceipt() {
-			if (!rtk_pass) { nsoftware.IPWorksEDI.LicenseManager.GetLicenseKey(95, typeof(As1sender), rtk); rtk_pass = true; }
+			if (!rtk_pass) { nsoftware.IPWorksEDI.LicenseKeys.ValidateRuntimeKey(95, typeof(As1sender), rtk); rtk_pass = true; }
 			try {
 				obj.ReadReceipt();
 			} catch (nsoftware.async.IPWorksEDIException ex) {
@@ -983,7 +983,7 @@ namespace nsoftware.IPWorksEDI{
 	
 		/// <summary>Initiates an AS1 transaction by sending the message to the mail server, then waits for a return receipt.</summary>
 		public void Send() {
-			if (!rtk_pass) { nsoftware.IPWorksEDI.LicenseManager.GetLicenseKey(95, typeof(As1sender), rtk); rtk_pass = true; }
+			if (!rtk_pass) { nsoftware.IPWorksEDI.LicenseKeys.ValidateRuntimeKey(95, typeof(As1sender), rtk); rtk_pass = true; }
 			try {
 				// Any engine failure surfaces as IPWorksEDIAs1senderException, wrapping the
 				// original.
@@ -995,7 +995,7 @@ namespace nsoftware.IPWorksEDI{
 	
 		/// <summary>Sets a request header that will be sent in subsequent request header processes.</summary>
 		public void SetRequestHeader(string headerName, string headerValue) {
-			if (!rtk_pass) { nsoftware.IPWorksEDI.LicenseManager.GetLicenseKey(95, typeof(As1sender), rtk); rtk_pass = true; }
+			if (!rtk_pass) { nsoftware.IPWorksEDI.LicenseKeys.ValidateRuntimeKey(95, typeof(As1sender), rtk); rtk_pass = true; }
 			try {
 				obj.SetRequestHeader(headerName, headerValue);
 			} catch (nsoftware.async.IPWorksEDIException ex) {
@@ -1005,7 +1005,7 @@ namespace nsoftware.IPWorksEDI{
 	
 		/// <summary>Verifies that the receipt has been signed by the trading partner.</summary>
 		public void VerifyReceipt() {
-			if (!rtk_pass) { nsoftware.IPWorksEDI.LicenseManager.GetLicenseKey(95, typeof(As1sender), rtk); rtk_pass = true; }
+			if (!rtk_pass) { nsoftware.IPWorksEDI.LicenseKeys.ValidateRuntimeKey(95, typeof(As1sender), rtk); rtk_pass = true; }
 			try {
 				obj.VerifyReceipt();
 			} catch (nsoftware.async.IPWorksEDIException ex) {

@@ -369,7 +369,7 @@ namespace nsoftware.IPWorksEDI {
         obj.aq("");
         obj.aw("IP*Works! V8 EDI Component - www.nsoftware.com");
       }
-      catch (Ipe80e5 e) {}
+      catch (ipe80e5 e) {}
 
       if (ipe80ca.a()) {
         rtk_pass = true;
@@ -543,7 +543,7 @@ namespace nsoftware.IPWorksEDI {
         else OnSetCookie(this, e);
       }
       catch (Exception ex__) {
-        Ipe80e5 exc__ = new Ipe80e5(ex__, -1, "External application error: " + ex__.Message);
+        ipe80e5 exc__ = new ipe80e5(ex__, -1, "External application error: " + ex__.Message);
         if (OnError != null) {
           As2senderErrorEventArgs err__ = new As2senderErrorEventArgs();
           err__._ErrorCode = exc__.b();
@@ -646,7 +646,7 @@ namespace nsoftware.IPWorksEDI {
         else OnConnected(this, e);
       }
       catch (Exception ex__) {
-        Ipe80e5 exc__ = new Ipe80e5(ex__, -1, "External application error: " + ex__.Message);
+        ipe80e5 exc__ = new ipe80e5(ex__, -1, "External application error: " + ex__.Message);
         if (OnError != null) {
           As2senderErrorEventArgs err__ = new As2senderErrorEventArgs();
           err__._ErrorCode = exc__.b();
@@ -674,7 +674,7 @@ namespace nsoftware.IPWorksEDI {
         else OnDisconnected(this, e);
       }
       catch (Exception ex__) {
-        Ipe80e5 exc__ = new Ipe80e5(ex__, -1, "External application error: " + ex__.Message);
+        ipe80e5 exc__ = new ipe80e5(ex__, -1, "External application error: " + ex__.Message);
         if (OnError != null) {
           As2senderErrorEventArgs err__ = new As2senderErrorEventArgs();
           err__._ErrorCode = exc__.b();
@@ -701,7 +701,7 @@ namespace nsoftware.IPWorksEDI {
         else OnEndTransfer(this, e);
       }
       catch (Exception ex__) {
-        Ipe80e5 exc__ = new Ipe80e5(ex__, -1, "External application error: " + ex__.Message);
+        ipe80e5 exc__ = new ipe80e5(ex__, -1, "External application error: " + ex__.Message);
         if (OnError != null) {
           As2senderErrorEventArgs err__ = new As2senderErrorEventArgs();
           err__._ErrorCode = exc__.b();
@@ -729,7 +729,7 @@ namespace nsoftware.IPWorksEDI {
         else OnError(this, e);
       }
       catch (Exception ex__) {
-        Ipe80e5 exc__ = new Ipe80e5(ex__, -1, "External application error: " + ex__.Message);
+        ipe80e5 exc__ = new ipe80e5(ex__, -1, "External application error: " + ex__.Message);
         obj.dv(exc__);
       }
       }
@@ -751,7 +751,7 @@ namespace nsoftware.IPWorksEDI {
         else OnHeader(this, e);
       }
       catch (Exception ex__) {
-        Ipe80e5 exc__ = new Ipe80e5(ex__, -1, "External application error: " + ex__.Message);
+        ipe80e5 exc__ = new ipe80e5(ex__, -1, "External application error: " + ex__.Message);
         if (OnError != null) {
           As2senderErrorEventArgs err__ = new As2senderErrorEventArgs();
           err__._ErrorCode = exc__.b();
@@ -782,7 +782,7 @@ namespace nsoftware.IPWorksEDI {
         else OnSSLServerAuthentication(this, e);
       }
       catch (Exception ex__) {
-        Ipe80e5 exc__ = new Ipe80e5(ex__, -1, "External application error: " + ex__.Message);
+        ipe80e5 exc__ = new ipe80e5(ex__, -1, "External application error: " + ex__.Message);
         if (OnError != null) {
           As2senderErrorEventArgs err__ = new As2senderErrorEventArgs();
           err__._ErrorCode = exc__.b();
@@ -810,7 +810,7 @@ namespace nsoftware.IPWorksEDI {
         else OnSSLStatus(this, e);
       }
       catch (Exception ex__) {
-        Ipe80e5 exc__ = new Ipe80e5(ex__, -1, "External application error: " + ex__.Message);
+        ipe80e5 exc__ = new ipe80e5(ex__, -1, "External application error: " + ex__.Message);
         if (OnError != null) {
           As2senderErrorEventArgs err__ = new As2senderErrorEventArgs();
           err__._ErrorCode = exc__.b();
@@ -837,7 +837,7 @@ namespace nsoftware.IPWorksEDI {
         else OnStartTransfer(this, e);
       }
       catch (Exception ex__) {
-        Ipe80e5 exc__ = new Ipe80e5(ex__, -1, "External application error: " + ex__.Message);
+        ipe80e5 exc__ = new ipe80e5(ex__, -1, "External application error: " + ex__.Message);
         if (OnError != null) {
           As2senderErrorEventArgs err__ = new As2senderErrorEventArgs();
           err__._ErrorCode = exc__.b();
@@ -867,7 +867,7 @@ namespace nsoftware.IPWorksEDI {
         else OnTransfer(this, e);
       }
       catch (Exception ex__) {
-        Ipe80e5 exc__ = new Ipe80e5(ex__, -1, "External application error: " + ex__.Message);
+        ipe80e5 exc__ = new ipe80e5(ex__, -1, "External application error: " + ex__.Message);
         if (OnError != null) {
           As2senderErrorEventArgs err__ = new As2senderErrorEventArgs();
           err__._ErrorCode = exc__.b();
@@ -922,8 +922,8 @@ namespace nsoftware.IPWorksEDI {
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     [Description("The EDI or other data to be sent.")]
     public EDIData EDIData {
-      get { Ipe80cj v = obj.a8(); return (v != null) ? new EDIData(v) : null; }
-      set { try { obj.a(value == null ? null : value.Unwrap()); } catch (Ipe80e5 e) {throw new IPWorksEDIAs2senderException(e);} }
+      get { ipe80cj v = obj.a8(); return (v != null) ? new EDIData(v) : null; }
+      set { try { obj.a(value == null ? null : value.Unwrap()); } catch (ipe80e5 e) {throw new IPWorksEDIAs2senderException(e);} }
     }
 
     [EditorBrowsable(EditorBrowsableState.Never)]
@@ -943,8 +943,8 @@ namespace nsoftware.IPWorksEDI {
     
     [Description("A set of properties related to firewall access.")]
     public Firewall Firewall {
-      get { Ipe80hs v = obj.bh(); return (v != null) ? new Firewall(v) : null; }
-      set { try { obj.a(value == null ? null : value.Unwrap()); } catch (Ipe80e5 e) {throw new IPWorksEDIAs2senderException(e);} }
+      get { ipe80hs v = obj.bh(); return (v != null) ? new Firewall(v) : null; }
+      set { try { obj.a(value == null ? null : value.Unwrap()); } catch (ipe80e5 e) {throw new IPWorksEDIAs2senderException(e);} }
     }
 
     [EditorBrowsable(EditorBrowsableState.Never)]
@@ -963,8 +963,8 @@ namespace nsoftware.IPWorksEDI {
     [Description("The MDN receipt returned from the server.")]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
     public MDNReceipt MDNReceipt {
-      get { Ipe80kj v = obj.ba(); return (v != null) ? new MDNReceipt(v) : null; }
-      set { try { obj.a(value == null ? null : value.Unwrap()); } catch (Ipe80e5 e) {throw new IPWorksEDIAs2senderException(e);} }
+      get { ipe80kj v = obj.ba(); return (v != null) ? new MDNReceipt(v) : null; }
+      set { try { obj.a(value == null ? null : value.Unwrap()); } catch (ipe80e5 e) {throw new IPWorksEDIAs2senderException(e);} }
     }
 
     [EditorBrowsable(EditorBrowsableState.Never)]
@@ -984,8 +984,8 @@ namespace nsoftware.IPWorksEDI {
     
     [Description("A set of properties related to proxy access.")]
     public Proxy Proxy {
-      get { Ipe80j2 v = obj.cp(); return (v != null) ? new Proxy(v) : null; }
-      set { try { obj.a(value == null ? null : value.Unwrap()); } catch (Ipe80e5 e) {throw new IPWorksEDIAs2senderException(e);} }
+      get { ipe80j2 v = obj.cp(); return (v != null) ? new Proxy(v) : null; }
+      set { try { obj.a(value == null ? null : value.Unwrap()); } catch (ipe80e5 e) {throw new IPWorksEDIAs2senderException(e);} }
     }
 
     [EditorBrowsable(EditorBrowsableState.Never)]
@@ -1006,8 +1006,8 @@ namespace nsoftware.IPWorksEDI {
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
     [Editor(typeof(CertificateUITypeEditor), typeof(System.Drawing.Design.UITypeEditor))]
     public Certificate ReceiptSignerCert {
-      get { Ipe80jr v = obj.bm(); return (v != null) ? new Certificate(v) : null; }
-      set { try { obj.b(value == null ? null : value.Unwrap()); } catch (Ipe80e5 e) {throw new IPWorksEDIAs2senderException(e);} }
+      get { ipe80jr v = obj.bm(); return (v != null) ? new Certificate(v) : null; }
+      set { try { obj.b(value == null ? null : value.Unwrap()); } catch (ipe80e5 e) {throw new IPWorksEDIAs2senderException(e);} }
     }
 
     [EditorBrowsable(EditorBrowsableState.Never)]
@@ -1025,8 +1025,8 @@ namespace nsoftware.IPWorksEDI {
     [Description("The public key certificate of the recipient.")]
     [Editor(typeof(CertificateUITypeEditor), typeof(System.Drawing.Design.UITypeEditor))]
     public Certificate RecipientCert {
-      get { Ipe80jr v = obj.bp(); return (v != null) ? new Certificate(v) : null; }
-      set { try { obj.e(value == null ? null : value.Unwrap()); } catch (Ipe80e5 e) {throw new IPWorksEDIAs2senderException(e);} }
+      get { ipe80jr v = obj.bp(); return (v != null) ? new Certificate(v) : null; }
+      set { try { obj.e(value == null ? null : value.Unwrap()); } catch (ipe80e5 e) {throw new IPWorksEDIAs2senderException(e);} }
     }
 
     [EditorBrowsable(EditorBrowsableState.Never)]
@@ -1044,8 +1044,8 @@ namespace nsoftware.IPWorksEDI {
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
     [Editor(typeof(CertificateUITypeEditor), typeof(System.Drawing.Design.UITypeEditor))]
     public Certificate SigningCert {
-      get { Ipe80jr v = obj.a6(); return (v != null) ? new Certificate(v) : null; }
-      set { try { obj.d(value == null ? null : value.Unwrap()); } catch (Ipe80e5 e) {throw new IPWorksEDIAs2senderException(e);} }
+      get { ipe80jr v = obj.a6(); return (v != null) ? new Certificate(v) : null; }
+      set { try { obj.d(value == null ? null : value.Unwrap()); } catch (ipe80e5 e) {throw new IPWorksEDIAs2senderException(e);} }
     }
 
     [EditorBrowsable(EditorBrowsableState.Never)]
@@ -1063,8 +1063,8 @@ namespace nsoftware.IPWorksEDI {
     [Description("Instructs the component to unconditionally accept the server certificate that matches the supplied certificate.")]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
     public Certificate SSLAcceptServerCert {
-      get { Ipe80jr v = obj.be(); return (v != null) ? new Certificate(v) : null; }
-      set { try { ((ipe80f2)obj).c(value == null ? null : value.Unwrap()); } catch (Ipe80e5 e) {throw new IPWorksEDIAs2senderException(e);} }
+      get { ipe80jr v = obj.be(); return (v != null) ? new Certificate(v) : null; }
+      set { try { ((ipe80f2)obj).c(value == null ? null : value.Unwrap()); } catch (ipe80e5 e) {throw new IPWorksEDIAs2senderException(e);} }
     }
 
     [EditorBrowsable(EditorBrowsableState.Never)]
@@ -1084,8 +1084,8 @@ namespace nsoftware.IPWorksEDI {
     [Description("The certificate to be used during SSL negotiation.")]
     [Editor(typeof(CertificateUITypeEditor), typeof(System.Drawing.Design.UITypeEditor))]
     public Certificate SSLCert {
-      get { Ipe80jr v = obj.b9(); return (v != null) ? new Certificate(v) : null; }
-      set { try { obj.ca(value == null ? null : value.Unwrap()); } catch (Ipe80e5 e) {throw new IPWorksEDIAs2senderException(e);} }
+      get { ipe80jr v = obj.b9(); return (v != null) ? new Certificate(v) : null; }
+      set { try { obj.ca(value == null ? null : value.Unwrap()); } catch (ipe80e5 e) {throw new IPWorksEDIAs2senderException(e);} }
     }
 
     [EditorBrowsable(EditorBrowsableState.Never)]
@@ -1105,7 +1105,7 @@ namespace nsoftware.IPWorksEDI {
     
     [Description("The server certificate for the last established connection.")]
     public Certificate SSLServerCert {
-      get { Ipe80jr v = obj.bt(); return (v != null) ? new Certificate(v) : null; }
+      get { ipe80jr v = obj.bt(); return (v != null) ? new Certificate(v) : null; }
     }
 
     [EditorBrowsable(EditorBrowsableState.Never)]
@@ -1131,7 +1131,7 @@ namespace nsoftware.IPWorksEDI {
         try {
           obj.y(value);
         }
-        catch(Ipe80e5 e) {
+        catch(ipe80e5 e) {
           throw new IPWorksEDIAs2senderException(e);
         }
       }
@@ -1156,7 +1156,7 @@ namespace nsoftware.IPWorksEDI {
         try {
           obj.x(value);
         }
-        catch(Ipe80e5 e) {
+        catch(ipe80e5 e) {
           throw new IPWorksEDIAs2senderException(e);
         }
       }
@@ -1200,7 +1200,7 @@ namespace nsoftware.IPWorksEDI {
         try {
           obj.w(value);
         }
-        catch(Ipe80e5 e) {
+        catch(ipe80e5 e) {
           throw new IPWorksEDIAs2senderException(e);
         }
       }
@@ -1225,7 +1225,7 @@ namespace nsoftware.IPWorksEDI {
         try {
           obj.b((int)value);
         }
-        catch(Ipe80e5 e) {
+        catch(ipe80e5 e) {
           throw new IPWorksEDIAs2senderException(e);
         }
       }
@@ -1250,7 +1250,7 @@ namespace nsoftware.IPWorksEDI {
         try {
           obj.v(value);
         }
-        catch(Ipe80e5 e) {
+        catch(ipe80e5 e) {
           throw new IPWorksEDIAs2senderException(e);
         }
       }
@@ -1276,7 +1276,7 @@ namespace nsoftware.IPWorksEDI {
         try {
           obj.ag(value);
         }
-        catch(Ipe80e5 e) {
+        catch(ipe80e5 e) {
           throw new IPWorksEDIAs2senderException(e);
         }
       }
@@ -1302,7 +1302,7 @@ namespace nsoftware.IPWorksEDI {
         try {
           obj.fl(value);
         }
-        catch(Ipe80e5 e) {
+        catch(ipe80e5 e) {
           throw new IPWorksEDIAs2senderException(e);
         }
       }
@@ -1327,7 +1327,7 @@ namespace nsoftware.IPWorksEDI {
         try {
           obj.s(value);
         }
-        catch(Ipe80e5 e) {
+        catch(ipe80e5 e) {
           throw new IPWorksEDIAs2senderException(e);
         }
       }
@@ -1371,7 +1371,7 @@ namespace nsoftware.IPWorksEDI {
         try {
           obj.ad(value);
         }
-        catch(Ipe80e5 e) {
+        catch(ipe80e5 e) {
           throw new IPWorksEDIAs2senderException(e);
         }
       }
@@ -1397,7 +1397,7 @@ namespace nsoftware.IPWorksEDI {
         try {
           obj.z(value);
         }
-        catch(Ipe80e5 e) {
+        catch(ipe80e5 e) {
           throw new IPWorksEDIAs2senderException(e);
         }
       }
@@ -1422,7 +1422,7 @@ namespace nsoftware.IPWorksEDI {
         try {
           obj.aa(value);
         }
-        catch(Ipe80e5 e) {
+        catch(ipe80e5 e) {
           throw new IPWorksEDIAs2senderException(e);
         }
       }
@@ -1448,7 +1448,7 @@ namespace nsoftware.IPWorksEDI {
         try {
           obj.q(value);
         }
-        catch(Ipe80e5 e) {
+        catch(ipe80e5 e) {
           throw new IPWorksEDIAs2senderException(e);
         }
       }
@@ -1473,7 +1473,7 @@ namespace nsoftware.IPWorksEDI {
         try {
           obj.r(value);
         }
-        catch(Ipe80e5 e) {
+        catch(ipe80e5 e) {
           throw new IPWorksEDIAs2senderException(e);
         }
       }
@@ -1498,7 +1498,7 @@ namespace nsoftware.IPWorksEDI {
         try {
           obj.ab(value);
         }
-        catch(Ipe80e5 e) {
+        catch(ipe80e5 e) {
           throw new IPWorksEDIAs2senderException(e);
         }
       }
@@ -1523,7 +1523,7 @@ namespace nsoftware.IPWorksEDI {
         try {
           obj.dd(value);
         }
-        catch(Ipe80e5 e) {
+        catch(ipe80e5 e) {
           throw new IPWorksEDIAs2senderException(e);
         }
       }
@@ -1549,7 +1549,7 @@ namespace nsoftware.IPWorksEDI {
         try {
           obj.aq(value);
         }
-        catch(Ipe80e5 e) {
+        catch(ipe80e5 e) {
           throw new IPWorksEDIAs2senderException(e);
         }
       }
@@ -1574,7 +1574,7 @@ namespace nsoftware.IPWorksEDI {
         try {
           obj.aw(value);
         }
-        catch(Ipe80e5 e) {
+        catch(ipe80e5 e) {
           throw new IPWorksEDIAs2senderException(e);
         }
       }
@@ -1598,7 +1598,7 @@ namespace nsoftware.IPWorksEDI {
       try {
         return obj.a9(configurationString);
       }
-      catch (Ipe80e5 e) {
+      catch (ipe80e5 e) {
         throw new IPWorksEDIAs2senderException(e);
       }
     }
@@ -1618,7 +1618,7 @@ namespace nsoftware.IPWorksEDI {
       try {
         obj.du();
       }
-      catch (Ipe80e5 e) {
+      catch (ipe80e5 e) {
         throw new IPWorksEDIAs2senderException(e);
       }
     }
@@ -1636,7 +1636,7 @@ namespace nsoftware.IPWorksEDI {
       try {
         obj.av();
       }
-      catch (Ipe80e5 e) {
+      catch (ipe80e5 e) {
         throw new IPWorksEDIAs2senderException(e);
       }
     }
@@ -1656,7 +1656,7 @@ namespace nsoftware.IPWorksEDI {
       try {
         obj.bn();
       }
-      catch (Ipe80e5 e) {
+      catch (ipe80e5 e) {
         throw new IPWorksEDIAs2senderException(e);
       }
     }
@@ -1676,7 +1676,7 @@ namespace nsoftware.IPWorksEDI {
       try {
         obj.a9();
       }
-      catch (Ipe80e5 e) {
+      catch (ipe80e5 e) {
         throw new IPWorksEDIAs2senderException(e);
       }
     }
@@ -1693,7 +1693,7 @@ namespace nsoftware.IPWorksEDI {
       try {
         obj.c(headerName, headerValue);
       }
-      catch (Ipe80e5 e) {
+      catch (ipe80e5 e) {
         throw new IPWorksEDIAs2senderException(e);
       }
     }
@@ -1713,7 +1713,7 @@ namespace nsoftware.IPWorksEDI {
       try {
         obj.p(profile);
       }
-      catch (Ipe80e5 e) {
+      catch (ipe80e5 e) {
         throw new IPWorksEDIAs2senderException(e);
       }
     }
@@ -1733,7 +1733,7 @@ namespace nsoftware.IPWorksEDI {
       try {
         obj.aw();
       }
-      catch (Ipe80e5 e) {
+      catch (ipe80e5 e) {
         throw new IPWorksEDIAs2senderException(e);
       }
     }

@@ -64,9 +64,9 @@ namespace nsoftware.IPWorksEDI {
           obj.e("");obj.h("");obj.f("1.0");obj.b(0);obj.v("3DES");obj.s("");obj.z("signed-receipt-protocol=optional, pkcs7-signature; signed-receipt-micalg=optional, sha1, md5");obj.aa("");obj.r("");obj.c(true);obj.o("");obj.ai("");obj.k("");obj.h(3);obj.ab("");obj.n("");}
         catch(ipe80e5 ec){}
 		  
-        // When ipe80ca.a() returns false, license checks are skipped for this instance and
+        // When ipe80ca.a() returns true, license checks are skipped for this instance and
         // rtk_pass starts true.
-        b = !ipe80ca.a();
+        b = ipe80ca.a();
         if (b) rtk_pass = true;
         else
         {

@@ -35,7 +35,7 @@ namespace nsoftware.core {
         /// <summary>
         /// The element paths here must match those read in gb(), or values will not round-trip.
         /// </summary>
-        protected internal override string ga() {
+        protected internal override string GenerateHeader() {
             ipe80jl builder = new ipe80jl();
             this.a(builder,"Preamble",0,true);
             this.a(builder,"standardName","GlobalAdministeringAuthorityCode",this.standardName,1);
@@ -47,7 +47,7 @@ namespace nsoftware.core {
         /// <summary>
         /// Reads the two values back from the same paths that ga() writes.
         /// </summary>
-        protected internal override void gb() {
+        protected internal override void ResetModel() {
             this.a(this.standardName,"/Preamble/standardName/GlobalAdministeringAuthorityCode",true);
             this.a(this.versionIdentifier,"/Preamble/standardVersion/VersionIdentifier",true);
         }

@@ -2,7 +2,7 @@ using System;
 using nsoftware.core.j2cs;
 
 namespace nsoftware.core {
-  internal class ipe80fw
+  internal partial class ipe80fw
   {
 
 		private static object mLogLock = new object();
@@ -57,9 +57,9 @@ namespace nsoftware.core {
 
 			length = System.Math.Min(data.Length-offset, length);
 
-			ipe80m fos = null;
+			nsoftware.core.j2cs.ipe80m fos = null;
 			try {
-				fos = new ipe80m(mLogDir + fileName, true);
+				fos = new nsoftware.core.j2cs.ipe80m(mLogDir + fileName, true);
 				fos.Write(data, offset, length);
 			} catch (Exception e) {
 				string S = "Unable to write log file " + mLogDir + ": " + ipe80e5.GetMessage(e);
@@ -76,11 +76,11 @@ namespace nsoftware.core {
 		public void Open(ipe80bo outMessage) {
 			string outDir = GetFinalOutgoingLogDir(outMessage);
 			try {
-				outDir = new ipe80n(outDir).GetAbsolutePath();
-				if (!outDir.EndsWith("" + ipe80n.Separator())) {
-					outDir = outDir + ipe80n.Separator();
+				outDir = new nsoftware.core.j2cs.ipe80n(outDir).GetAbsolutePath();
+				if (!outDir.EndsWith("" + nsoftware.core.j2cs.ipe80n.Separator())) {
+					outDir = outDir + nsoftware.core.j2cs.ipe80n.Separator();
 				}
-				ipe80n logDirFile = new ipe80n(outDir);
+				nsoftware.core.j2cs.ipe80n logDirFile = new nsoftware.core.j2cs.ipe80n(outDir);
 				logDirFile.Mkdirs();
 			} catch (Exception e) {
 				String S = "Cannot create log directory \"" + outDir + "\": " + ipe80e5.GetMessage(e);
@@ -92,11 +92,11 @@ namespace nsoftware.core {
 			object _lock;
 			System.Threading.Monitor.Enter(_lock = mLogLock);
 			try {
-				ipe80n testFile = new ipe80n(fileSpec + ".log");
+				nsoftware.core.j2cs.ipe80n testFile = new nsoftware.core.j2cs.ipe80n(fileSpec + ".log");
 				if (testFile.Exists()) {
 					int i;
                       for (i = 2; i <= 2000; ++i) {
-                    testFile = new ipe80n(fileSpec + "-" + i + ".log");
+                    testFile = new nsoftware.core.j2cs.ipe80n(fileSpec + "-" + i + ".log");
 						if (!testFile.Exists()) break;
 					}
 
@@ -126,11 +126,11 @@ namespace nsoftware.core {
 		}
 
 		private string GetFinalOutgoingLogDir(ipe80bo outMessage) {
-			ipe80e logDir = new ipe80e();
-			ipe80e field = new ipe80e();
+			nsoftware.core.j2cs.ipe80e logDir = new nsoftware.core.j2cs.ipe80e();
+			nsoftware.core.j2cs.ipe80e field = new nsoftware.core.j2cs.ipe80e();
 
 			bool macroMode = false;
-			string S = outMessage.GetLogDirectoryFormat();
+			string S = outMessage.ec();
 			char[] logDirFormat = S.ToCharArray();
 			for (int i = 0; i < logDirFormat.Length; i++) {
 				char chr = logDirFormat[i];
@@ -148,7 +148,7 @@ namespace nsoftware.core {
 							string dateFormat = ipe80ic.Substring(fieldValue, 5);
 							logDir.Append(ipe80bd.FormatNow(dateFormat));
 						}	else {
-							if (!outMessage.AppendMacroValue(logDir, fieldValue))
+							if (!outMessage.em(logDir, fieldValue))
 								logDir.Append("%" + fieldValue + "%");
 						}
 					} else {
@@ -166,7 +166,7 @@ namespace nsoftware.core {
 				logDir.Append(field.Value());
 			}
 			S = logDir.Value();
-			outMessage.SetFinalLogDirectory(S);
+			outMessage.ed(S);
 			return S;
 		}
 	}

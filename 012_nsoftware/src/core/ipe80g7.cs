@@ -600,7 +600,7 @@ internal class ipe80g7 : ipe80gj
 					throw new ipe80e5(1108, "Cannot download file: LocalFile exists and Overwrite is set to false.");
 				}
 				try {
-					output = new ipe80m(localFile, !overwrite);
+					output = new nsoftware.core.j2cs.ipe80m(localFile, !overwrite);
 				} catch (IOException ex) {
 					throw new ipe80e5(306, "Cannot create file: " + ipe80e5.c(ex));
 				}
@@ -670,7 +670,7 @@ internal class ipe80g7 : ipe80gj
 				}
 				fileSize = file.m();
 				try {
-					input = new ipe80i(localFile);
+					input = new nsoftware.core.j2cs.ipe80i(localFile);
 				} catch (IOException ex) {
 					throw new ipe80e5(303, "Cannot open LocalFile: " + ipe80e5.c(ex));
 				}

@@ -1,7 +1,7 @@
 using System;
 
 namespace nsoftware.core {
-internal class ipe80gj : ipe80fd {
+internal partial class ipe80gj : ipe80fd {
 	private ipe80jr trustedHostKey = null;
 
 	public ipe80jr ay() {

@@ -2,7 +2,7 @@ using System;
 using nsoftware.core.j2cs;
 
 namespace nsoftware.core {
-  internal class ipe80gu : ipe80g8, ipe80h4, ipe80b4 {
+  internal partial class ipe80gu : ipe80g8, ipe80h4, ipe80b4 {
     private ipe80fs mAs3Helper = null;
     private ipe80jf mEDIUberHelper = null;
     private bool mThreaded = false;
@@ -56,15 +56,15 @@ namespace nsoftware.core {
 		mAs3Helper.UseOutDataFile();
 
 		byte[] bytes = null;
-		ipe80i fis = null;
+		nsoftware.core.j2cs.ipe80i fis = null;
 		try {
-            ipe80n file = new ipe80n(fileName);
-            fis = new ipe80i(file);
+            nsoftware.core.j2cs.ipe80n file = new nsoftware.core.j2cs.ipe80n(fileName);
+            fis = new nsoftware.core.j2cs.ipe80i(file);
             bytes = new byte[(int)file.GetLength()];
 			fis.Read(bytes, 0, bytes.Length);
 
 			if (!mBodyFormatter.IsOverriden()) {
-				 (new ipe80n(fileName)).Delete();
+				 (new nsoftware.core.j2cs.ipe80n(fileName)).Delete();
 			}
 		} catch (System.IO.IOException ioe) {
 			throw new ipe80e5(902, "Could not read temporary file.");
@@ -92,9 +92,9 @@ namespace nsoftware.core {
 			}
 
 			String fileName2 = mBodyFormatter.Save(".as3");
-			ipe80m fos = null;
+			nsoftware.core.j2cs.ipe80m fos = null;
 			try {
-				fos = new ipe80m(fileName2);
+				fos = new nsoftware.core.j2cs.ipe80m(fileName2);
 				fos.Write(ipe80ic.ToBytes(headerText));
 				fos.Write(ipe80ca.HeaderBodySeparator);
 				fos.Write(bodyText);
@@ -108,7 +108,7 @@ namespace nsoftware.core {
 			mAs3Helper.SaveToFile();
 
 			if (!mBodyFormatter.IsOverriden()) {
-				 (new ipe80n(fileName2)).Delete();
+				 (new nsoftware.core.j2cs.ipe80n(fileName2)).Delete();
 			}
 		} catch (ipe80e5 ex) {
 			log = log + "[AS3Sender] ERROR: " + ex.GetDescription() + "\r\n";
@@ -131,12 +131,12 @@ namespace nsoftware.core {
         }
         public void DoRequestError(string data, int responseCode, string responseDescription) {
           if (mEDIUberHelper != null) {
-            mEDIUberHelper.Notify(data, responseCode, responseDescription);
+            mEDIUberHelper.a(data, responseCode, responseDescription);
           }
         }
         public override void DoResponseHeader(int httpVersion, string header) {
           if (mEDIUberHelper != null) {
-            mEDIUberHelper.Notify(httpVersion, header);
+            mEDIUberHelper.a(httpVersion, header);
           }
         }
 	public string GetLog() {
@@ -239,37 +239,37 @@ namespace nsoftware.core {
 	}
 	public void DoMDNNotify(string msgId, string from, bool result, long previousState, string desc) {
 		if (mEDIUberHelper != null) {
-			mEDIUberHelper.Notify(msgId, from, result, previousState, desc);
+			mEDIUberHelper.a(msgId, from, result, previousState, desc);
 		}
 	}
 	public void DoCertError(int errorCode) {
 		if (mEDIUberHelper != null) {
-			mEDIUberHelper.Notify(errorCode);
+			mEDIUberHelper.a(errorCode);
 		}
 	}
 	public void DoPacketIn(int errorCode, string description) {
 		if (mEDIUberHelper != null) {
-			mEDIUberHelper.NotifyPacket(errorCode, description);
+			mEDIUberHelper.b(errorCode, description);
 		}
 	}
 	public void DoPacketInEnd(int errorCode) {
 		if (mEDIUberHelper != null) {
-			mEDIUberHelper.NotifyPacket(errorCode);
+			mEDIUberHelper.b(errorCode);
 		}
 	}
 	public void DoStartTransactionMDNReceived(int doNotUse, long seq, int count, byte[] MDNData) {
 		if (mEDIUberHelper != null) {
-			mEDIUberHelper.Notify(doNotUse, seq, count, MDNData);
+			mEDIUberHelper.a(doNotUse, seq, count, MDNData);
 		}
 	}
 	public void DoChangedStatusMDNSent(string info) {
 		if (mEDIUberHelper != null) {
-			mEDIUberHelper.Notify(info);
+			mEDIUberHelper.a(info);
 		}
 	}
 	public void DoRetrieveIn(byte[] dataOut, string contentType, string contentTransferEncoding, string contentDisposition, bool[] retrieveInReturn) {
 		if (mEDIUberHelper != null) {
-			mEDIUberHelper.Notify(dataOut, contentType, contentTransferEncoding, contentDisposition, retrieveInReturn);
+			mEDIUberHelper.a(dataOut, contentType, contentTransferEncoding, contentDisposition, retrieveInReturn);
 		}
 	}
 

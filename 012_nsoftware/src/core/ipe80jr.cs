@@ -306,14 +306,14 @@ partial class ipe80jr : ipe80g6, ICloneable, ipe80dv {
         if ((nuint)lk == 0u || (nuint)(*lk).d == 0u) {
             return ipe80ca.e;
         }
-        return ipe80e.a((*((*lk).d)).e, "{0:D2}-{1}-{2:D4} {3:D2}:{4:D2}:{5:D2}");
+        return nsoftware.Sys.Internal.Private.ipe80e.a((*((*lk).d)).e, "{0:D2}-{1}-{2:D4} {3:D2}:{4:D2}:{5:D2}");
     }
 
     public unsafe string k() {
         if ((nuint)lk == 0u || (nuint)(*lk).d == 0u) {
             return ipe80ca.e;
         }
-        return ipe80e.a((*((*lk).d)).f, "{0:D2}-{1}-{2:D4} {3:D2}:{4:D2}:{5:D2}");
+        return nsoftware.Sys.Internal.Private.ipe80e.a((*((*lk).d)).f, "{0:D2}-{1}-{2:D4} {3:D2}:{4:D2}:{5:D2}");
     }
 
     public unsafe string ad() {
@@ -422,20 +422,20 @@ partial class ipe80jr : ipe80g6, ICloneable, ipe80dv {
             int algorithm = ao();
             try {
                 if (!ipe80jz.CryptAcquireCertificatePrivateKey(lk, 1, null, ref provider, ref keySpec, ref callerFree)) {
-                    throw new ipe80bg(ipe80e.b(), ipe80e.a());
+                    throw new ipe80bg(nsoftware.Sys.Internal.Private.ipe80e.b(), nsoftware.Sys.Internal.Private.ipe80e.a());
                 }
                 if (!ipe80jz.acc.Invoke(provider, keySpec, ref keyHandle)) {
-                    throw new ipe80bg(ipe80e.b(), ipe80e.a());
+                    throw new ipe80bg(nsoftware.Sys.Internal.Private.ipe80e.b(), nsoftware.Sys.Internal.Private.ipe80e.a());
                 }
                 if (!ipe80jz.acd.Invoke(keyHandle, IntPtr.Zero, 7, 0, null, ref blobLength) && blobLength == 0) {
-                    throw new ipe80bg(ipe80e.b(), ipe80e.a());
+                    throw new ipe80bg(nsoftware.Sys.Internal.Private.ipe80e.b(), nsoftware.Sys.Internal.Private.ipe80e.a());
                 }
                 byte[] blob = new byte[blobLength];
                 if (!ipe80jz.acd.Invoke(keyHandle, IntPtr.Zero, 7, 0, blob, ref blobLength)) {
-                    throw new ipe80bg(ipe80e.b(), ipe80e.a());
+                    throw new ipe80bg(nsoftware.Sys.Internal.Private.ipe80e.b(), nsoftware.Sys.Internal.Private.ipe80e.a());
                 }
                 ipe80cq keyParams = null;
-                ipe80h factory = null;
+                KeyFactory factory = null;
                 string magic = ipe80ic.c(blob, 8, 4);
                 int bitLength = BitConverter.ToInt32(blob, 12);
                 int byteLength = bitLength / 8;
@@ -453,7 +453,7 @@ partial class ipe80jr : ipe80g6, ICloneable, ipe80dv {
                     ipe80db coefficient = new ipe80db(1, ReverseRange(blob, 20 + half * 6, half));
                     ipe80db privateExponent = new ipe80db(1, ReverseRange(blob, 20 + half * 7, half * 2));
                     keyParams = new ipe80gi(modulus, exponent, privateExponent, prime1, prime2, exponent1, exponent2, coefficient);
-                    factory = ipe80h.a("RSA");
+                    factory = KeyFactory.a("RSA");
                 } else if (algorithm == 2) {
                     if (magic != "DSS2") {
                         throw new ipe80e5(280, "The certificate could not be decoded: corrupt DSA key blob.");
@@ -462,8 +462,8 @@ partial class ipe80jr : ipe80g6, ICloneable, ipe80dv {
                     ipe80db subprime = new ipe80db(1, ReverseRange(blob, 16 + byteLength, 20));
                     ipe80db generator = new ipe80db(1, ReverseRange(blob, 36 + byteLength, byteLength));
                     ipe80db privateValue = new ipe80db(1, ReverseRange(blob, 36 + byteLength * 2, 20));
-                    keyParams = new ipe80j(privateValue, prime, subprime, generator);
-                    factory = ipe80h.a("DSA");
+                    keyParams = new DsaPrivateKeySpec(privateValue, prime, subprime, generator);
+                    factory = KeyFactory.a("DSA");
                 }
                 if (factory != null) {
                     lq = factory.gd(keyParams);

@@ -9,7 +9,7 @@ using System.Net.Security;
 
 namespace nsoftware.core
 {
-	internal partial class ipe80kn : ipe80cp, ipe80b3
+	internal unsafe partial class ipe80kn : ipe80cp, ipe80b3
 	{
 		internal ipe80bz d = new ipe80bz();
 		private ipe80jr certificate;

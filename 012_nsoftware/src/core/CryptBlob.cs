@@ -1,0 +1,14 @@
+using System;
+using System.ComponentModel;
+using System.Security.Cryptography;
+using nsoftware.core;
+using nsoftware.core.j2cs;
+using nsoftware.IPWorksEDI;
+
+namespace nsoftware.core {
+  internal class CryptBlob {
+    public System.IntPtr Data;
+    public int Size;
+    protected internal CryptBlob() { }
+  }
+}

@@ -1,0 +1,17 @@
+// Stands in for engine code missing from the first commit: it declares only the members the
+// given files call. Values are kept where callers set and read them; protocol operations throw
+// the library's own exception, as no protocol is rebuilt here.
+using System;
+using System.ComponentModel;
+using System.Security.Cryptography;
+using nsoftware.core;
+using nsoftware.core.j2cs;
+using nsoftware.IPWorksEDI;
+
+namespace nsoftware.core {
+  internal class KeyFactory {
+    public static KeyFactory a(string a0) { throw nsoftware.core.EngineStandIn.Fail(); }
+    public ipe80fq gd(ipe80cq a0) { throw nsoftware.core.EngineStandIn.Fail(); }
+    protected internal KeyFactory() { }
+  }
+}

@@ -1,0 +1,17 @@
+// Stands in for engine code missing from the first commit: it declares only the members the
+// given files call. Values are kept where callers set and read them; protocol operations throw
+// the library's own exception, as no protocol is rebuilt here.
+using System;
+using System.ComponentModel;
+using System.Security.Cryptography;
+using nsoftware.core;
+using nsoftware.core.j2cs;
+using nsoftware.IPWorksEDI;
+
+namespace nsoftware.core {
+  internal class ipe80bh : global::nsoftware.core.j2cs.ipe80h {
+    public ipe80bh(global::nsoftware.core.j2cs.ipe80h a0, global::nsoftware.core.j2cs.ipe80m a1) { }
+    public global::nsoftware.core.j2cs.ipe80h a() { throw nsoftware.core.EngineStandIn.Fail(); }
+    protected internal ipe80bh() { }
+  }
+}

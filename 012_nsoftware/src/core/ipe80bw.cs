@@ -1,0 +1,13 @@
+using System;
+using System.ComponentModel;
+using System.Security.Cryptography;
+using nsoftware.core;
+using nsoftware.core.j2cs;
+using nsoftware.IPWorksEDI;
+
+namespace nsoftware.core {
+  internal class ipe80bw {
+    public ipe80bw(int a0) { }
+    protected internal ipe80bw() { }
+  }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.ComponentModel;
+using System.Security.Cryptography;
+using nsoftware.core;
+using nsoftware.core.j2cs;
+using nsoftware.IPWorksEDI;
+
+namespace nsoftware.core {
+  internal class ipe80d : ipe80y {
+    public X_ipe80d_a a;
+    public X_ipe80d_b b;
+    protected internal ipe80d() { }
+  }
+}

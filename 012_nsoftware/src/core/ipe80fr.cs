@@ -1,0 +1,16 @@
+// Stands in for engine code missing from the first commit: it declares only the members the
+// given files call. Values are kept where callers set and read them; protocol operations throw
+// the library's own exception, as no protocol is rebuilt here.
+using System;
+using System.ComponentModel;
+using System.Security.Cryptography;
+using nsoftware.core;
+using nsoftware.core.j2cs;
+using nsoftware.IPWorksEDI;
+
+namespace nsoftware.core {
+  internal static class ipe80fr {
+    public static System.IO.TextReader a(global::nsoftware.core.j2cs.ipe80h a0) { throw nsoftware.core.EngineStandIn.Fail(); }
+    public static void a(object a0, int a1) { ThreadUtil.Wait(a0, a1); }
+  }
+}

@@ -1,0 +1,13 @@
+using System;
+using System.ComponentModel;
+using System.Security.Cryptography;
+using nsoftware.core;
+using nsoftware.core.j2cs;
+using nsoftware.IPWorksEDI;
+
+namespace nsoftware.core {
+  internal static class ipe80g1 {
+    public static int b;
+    public static int d;
+  }
+}

@@ -1,0 +1,17 @@
+// Stands in for engine code missing from the first commit: it declares only the members the
+// given files call. Values are kept where callers set and read them; protocol operations throw
+// the library's own exception, as no protocol is rebuilt here.
+using System;
+using System.ComponentModel;
+using System.Security.Cryptography;
+using nsoftware.core;
+using nsoftware.core.j2cs;
+using nsoftware.IPWorksEDI;
+
+namespace nsoftware.core {
+  internal class ipe80ga {
+    public ipe80ga(byte[] a0) { }
+    public byte a(int a0) { throw nsoftware.core.EngineStandIn.Fail(); }
+    protected internal ipe80ga() { }
+  }
+}

@@ -1,0 +1,23 @@
+// Stands in for engine code missing from the first commit: it declares only the members the
+// given files call. Values are kept where callers set and read them; protocol operations throw
+// the library's own exception, as no protocol is rebuilt here.
+using System;
+using System.ComponentModel;
+using System.Security.Cryptography;
+using nsoftware.core;
+using nsoftware.core.j2cs;
+using nsoftware.IPWorksEDI;
+
+namespace nsoftware.core {
+  internal class ipe80jk {
+    public ipe80jk(ipe80dg a0, int a1) { }
+    public bool ahi;
+    public long ahj;
+    public long ahs;
+    public void a(int a0) { throw nsoftware.core.EngineStandIn.Fail(); }
+    public void a(ipe80dg a0, int a1) { throw nsoftware.core.EngineStandIn.Fail(); }
+    public void b(int a0) { throw nsoftware.core.EngineStandIn.Fail(); }
+    public void e(int a0) { throw nsoftware.core.EngineStandIn.Fail(); }
+    protected internal ipe80jk() { }
+  }
+}

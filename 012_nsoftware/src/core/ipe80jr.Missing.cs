@@ -1,0 +1,16 @@
+// Stands in for engine code missing from the first commit: it declares only the members the
+// given files call. Values are kept where callers set and read them; protocol operations throw
+// the library's own exception, as no protocol is rebuilt here.
+using System;
+using System.ComponentModel;
+using System.Security.Cryptography;
+using nsoftware.core;
+using nsoftware.core.j2cs;
+using nsoftware.IPWorksEDI;
+
+namespace nsoftware.core {
+  internal unsafe partial class ipe80jr {
+    public new string a(string a0) { throw nsoftware.core.EngineStandIn.Fail(); }
+    public global::nsoftware.core.ipe80p c() { throw nsoftware.core.EngineStandIn.Fail(); }
+  }
+}

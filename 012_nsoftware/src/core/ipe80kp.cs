@@ -1,0 +1,19 @@
+// Stands in for engine code missing from the first commit: it declares only the members the
+// given files call. Values are kept where callers set and read them; protocol operations throw
+// the library's own exception, as no protocol is rebuilt here.
+using System;
+using System.ComponentModel;
+using System.Security.Cryptography;
+using nsoftware.core;
+using nsoftware.core.j2cs;
+using nsoftware.IPWorksEDI;
+
+namespace nsoftware.core {
+  internal class ipe80kp : System.Security.Cryptography.SymmetricAlgorithm {
+    public override System.Security.Cryptography.ICryptoTransform CreateDecryptor(byte[] a0, byte[] a1) { throw nsoftware.core.EngineStandIn.Fail(); }
+    public override System.Security.Cryptography.ICryptoTransform CreateEncryptor(byte[] a0, byte[] a1) { throw nsoftware.core.EngineStandIn.Fail(); }
+    public override void GenerateIV() { }
+    public override void GenerateKey() { }
+    protected internal ipe80kp() { }
+  }
+}

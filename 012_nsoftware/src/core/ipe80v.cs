@@ -1,0 +1,22 @@
+// Stands in for engine code missing from the first commit: it declares only the members the
+// given files call. Values are kept where callers set and read them; protocol operations throw
+// the library's own exception, as no protocol is rebuilt here.
+using System;
+using System.ComponentModel;
+using System.Security.Cryptography;
+using nsoftware.core;
+using nsoftware.core.j2cs;
+using nsoftware.IPWorksEDI;
+
+namespace nsoftware.core {
+  internal class ipe80v : System.Security.Cryptography.SymmetricAlgorithm {
+    public static void a(byte[] a0, uint[] a1) { throw nsoftware.core.EngineStandIn.Fail(); }
+    public static void a(byte[] a0, int a1, uint[] a2) { throw nsoftware.core.EngineStandIn.Fail(); }
+    public static void b(byte[] a0, uint[] a1) { throw nsoftware.core.EngineStandIn.Fail(); }
+    public override System.Security.Cryptography.ICryptoTransform CreateDecryptor(byte[] a0, byte[] a1) { throw nsoftware.core.EngineStandIn.Fail(); }
+    public override System.Security.Cryptography.ICryptoTransform CreateEncryptor(byte[] a0, byte[] a1) { throw nsoftware.core.EngineStandIn.Fail(); }
+    public override void GenerateIV() { }
+    public override void GenerateKey() { }
+    protected internal ipe80v() { }
+  }
+}

@@ -1,0 +1,13 @@
+using System;
+using System.ComponentModel;
+using System.Security.Cryptography;
+using nsoftware.core;
+using nsoftware.core.j2cs;
+using nsoftware.IPWorksEDI;
+
+namespace nsoftware.core {
+  internal class ipe80x : ipe80gr {
+    public int b;
+    protected internal ipe80x() { }
+  }
+}
