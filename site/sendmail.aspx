@@ -18,7 +18,7 @@
     <asp:UpdatePanel ID="UpdatePanel2" runat="server">
         <ContentTemplate>
             <asp:Panel ID="TrialPanel" runat="server" Visible="false" CssClass="trial">
-                <asp:Image ID="ImageInfo" runat="server" AlternateText="Trial" />
+                <asp:Image ID="ImageInfo" runat="server" ImageUrl="~/App_Themes/Default/images/info.gif" AlternateText="Trial" />
                 <asp:Label ID="TrialLabel" runat="server" />
             </asp:Panel>
         </ContentTemplate>
