@@ -4,11 +4,32 @@ using nsoftware.core;
 namespace nsoftware.IPWorksEDI {
   /// <summary>A certificate.</summary>
   public class Certificate {
-    private readonly ipe80jr value;
+    private ipe80jr value;
+    private readonly CertStoreTypes storeType;
+    private readonly string store, storePassword, subject = "";
 
     internal Certificate(ipe80jr value) { this.value = value; }
     internal Certificate(IPWorksEDI.IIPEDICertificate value) : this((ipe80jr)value) { }
-    internal ipe80jr Unwrap() { return value; }
+
+    /// <summary>The certificate of the given subject in the given store; the engine opens the store
+    /// when the certificate is first handed to a component.</summary>
+    public Certificate(CertStoreTypes storeType, string store, string storePassword, string subject) {
+      this.storeType = storeType; this.store = store; this.storePassword = storePassword; this.subject = subject;
+    }
+
+    /// <summary>The type of the store the certificate is in.</summary>
+    public CertStoreTypes StoreType { get { return value != null ? (CertStoreTypes)value.ai() : storeType; } }
+    /// <summary>The store: its name, file or blob.</summary>
+    public string Store { get { return value != null ? ByteConverter.ToText(value.a5()) : store; } }
+    /// <summary>The password of the store.</summary>
+    public string StorePassword { get { return value != null ? value.a0() : storePassword; } }
+    /// <summary>The subject the certificate was selected by.</summary>
+    public string Subject { get { return subject; } }
+
+    internal ipe80jr Unwrap() {
+      if (value == null) value = new ipe80jr((int)storeType, store, storePassword, subject);
+      return value;
+    }
   }
 
   /// <summary>Firewall settings.</summary>
