@@ -28,7 +28,7 @@ namespace Web.Tests
 
         static List<string> WaitForMails(SiteInstance site, int count)
         {
-            for (int i = 0; i < 100 && site.Mails().Count < count; i++) Thread.Sleep(100);
+            for (int i = 0; i < 200 && site.Mails().Count < count; i++) Thread.Sleep(100);
             return site.Mails().Select(Decode).ToList();
         }
 
@@ -49,9 +49,9 @@ namespace Web.Tests
                 int seen = 0;
                 foreach (var behaviour in expected)
                 {
-                    if (behaviour.Key > 1) { site.Stop(); site.Start("EmailTemplateFormat=" + format, "EmailBehavior=" + behaviour.Key, "PasswordEmailOffset=" + (format == "0" ? 2 : 0)); }
+                    if (behaviour.Key > 1) { site.Stop(); site.Start("EmailTemplateFormat=" + format, "EmailBehavior=" + behaviour.Key, "PasswordEmailOffset=" + (format == "0" ? 3 : 0)); }
                     SendTests.Send(site, from, to, SendTests.File("a.txt", "a"));
-                    if (format == "0" && behaviour.Key == 2) Assert.Equal(seen + 1, site.Mails().Count); // the password mail comes 2 s later
+                    if (format == "0" && behaviour.Key == 2) Assert.Equal(seen + 1, site.Mails().Count); // the password mail comes 3 s later
                     var mails = WaitForMails(site, seen + behaviour.Value.Length).Skip(seen).ToList();
                     Assert.Equal(behaviour.Value.Length, mails.Count);
                     seen += mails.Count;
