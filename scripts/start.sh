@@ -10,7 +10,7 @@ inst=$(mkdir -p "${1:-$top/.run}" && cd "${1:-$top/.run}" && pwd); shift || true
 HTTP_PORT=${HTTP_PORT:-8080}; FCGI_PORT=${FCGI_PORT:-9000}; SMTP_PORT=${SMTP_PORT:-2525}; LDAP_PORT=${LDAP_PORT:-3890}
 site="$inst/site"
 mkdir -p "$site" "$inst/mail/tmp" "$inst/mail/new" "$inst/mail/cur" "$inst/nginx" "$inst/pids"
-# the site's files (markup, config, bin); the instance's own data (App_Data, temp, Temp) stays
+# the site's files (markup, config, bin); the instance's own data (App_Data, temp) stays
 cp -r "$top/site/." "$site/"
 [ -d "$site/App_Data/server" ] || { mkdir -p "$site/App_Data"; cp -r "$top/stubs/seed" "$site/App_Data/server"; }
 /usr/bin/python3 "$top/scripts/webconfig.py" "$site" "$SMTP_PORT" "$LDAP_PORT" "$@"

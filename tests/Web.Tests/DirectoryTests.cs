@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http.Headers;
 using System.Text;
@@ -19,8 +18,6 @@ namespace Web.Tests
             site.NewBrowser();
             site.Client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.ASCII.GetBytes(user + ":secret")));
         }
-
-        internal static Dictionary<string, byte[]> File => new Dictionary<string, byte[]> { { "report.txt", Encoding.ASCII.GetBytes("hello") } };
     }
 
     public class SendersOnlySite : IDisposable
@@ -48,7 +45,7 @@ namespace Web.Tests
         public void MemberMaySend()
         {
             DirectoryUsers.SignIn(site, "jsmith");
-            Assert.Contains("modalValidationCode = '0'", SendTests.Send(site, "john.smith@example.com", "bob@example.org", DirectoryUsers.File));
+            Assert.Contains("modalValidationCode = '0'", SendTests.Send(site, "john.smith@example.com", "bob@example.org", SendTests.File("report.txt", "hello")));
             Assert.Contains("To: bob@example.org", site.Mails().Last());
         }
 
@@ -57,7 +54,7 @@ namespace Web.Tests
         {
             DirectoryUsers.SignIn(site, "jsmith");
             Assert.Contains("value=\"john.smith@example.com\" name=\"FromTextBox\"", site.Get("sendmail.aspx"));
-            SendTests.Send(site, "someone@example.net", "carol@example.org", DirectoryUsers.File);
+            SendTests.Send(site, "someone@example.net", "carol@example.org", SendTests.File("report.txt", "hello"));
             var mail = site.Mails().Last();
             Assert.Contains("To: carol@example.org", mail);
             Assert.Contains("From: john.smith@example.com", mail);

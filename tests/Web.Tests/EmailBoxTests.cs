@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -14,8 +13,6 @@ namespace Web.Tests
         readonly SiteInstance site;
 
         public EmailBoxTests(DefaultSite fixture) { site = fixture.Site; }
-
-        static readonly Dictionary<string, byte[]> file = new Dictionary<string, byte[]> { { "a.txt", Encoding.ASCII.GetBytes("abc") } };
 
         static Dictionary<string, string> Fields(params string[] pairs)
         {
@@ -44,7 +41,7 @@ namespace Web.Tests
             Assert.Contains("__doPostBack(\\&#39;ToTextBox$emailTextBox", page);
             page = site.PostBack("sendmail.aspx", page, "ToTextBox$emailTextBox", Fields("ToTextBox$emailTextBox", "john.smith@example.com; mary"));
             Assert.Equal("(John Smith),(Mary Jones)", BoxValue(page, "ToTextBox$emailTextBox"));
-            Assert.Contains("modalValidationCode = '0'", site.PostBack("sendmail.aspx", page, "SendButton", Fields(), file));
+            Assert.Contains("modalValidationCode = '0'", site.PostBack("sendmail.aspx", page, "SendButton", Fields(), SendTests.File("a.txt", "abc")));
             Assert.Contains("X-RcptTo: john.smith@example.com, mary.jones@example.com", site.Mails().Last());
         }
 

@@ -30,7 +30,7 @@ namespace Web.Tests
         }
 
         internal static XElement ServerUser(SiteInstance site, string name) =>
-            XDocument.Load(Path.Combine(site.SiteDir, "App_Data", "server", "server.xml")).Descendants("user").Single(u => (string)u.Attribute("name") == name);
+            XDocument.Load(Path.Combine(site.ServerDir, "server.xml")).Descendants("user").Single(u => (string)u.Attribute("name") == name);
 
         internal static string UserOf(string mail) => Regex.Match(mail, "Username: ([A-Z]+)").Groups[1].Value;
 
@@ -50,7 +50,7 @@ namespace Web.Tests
             // DefaultPermissionMask -x------x-- : download and list only
             var permission = account.Element("permission");
             Assert.Equal(new[] { "FileDownload", "DirList" }, permission.Attributes().Where(a => a.Value == "true").Select(a => a.Name.LocalName).ToArray());
-            Assert.Equal("hello", System.IO.File.ReadAllText(Path.Combine(site.SiteDir, "App_Data", "server", "sites", "MainSite", "Usr", user, "report.txt")));
+            Assert.Equal("hello", System.IO.File.ReadAllText(Path.Combine(site.ServerDir, "sites", "MainSite", "Usr", user, "report.txt")));
         }
 
         [Fact]
@@ -58,7 +58,7 @@ namespace Web.Tests
         {
             Send(site, "alice@example.com", "bob@example.org", File("a.txt", "abc"), "CcTextBox$emailTextBox", "carol@example.org", "BccTextBox$emailTextBox", "dave@example.org");
             string user = UserOf(site.Mails().Last());
-            var audit = System.IO.File.ReadAllLines(Path.Combine(site.SiteDir, "App_Data", "server", "audit.log")).Select(l => l.Split('\t')).ToList();
+            var audit = System.IO.File.ReadAllLines(Path.Combine(site.ServerDir, "audit.log")).Select(l => l.Split('\t')).ToList();
             var transaction = audit.Single(r => r[1] == "TRANSACTION" && r[6] == user);
             var records = audit.Where(r => r[2] == transaction[2]).Select(r => string.Join(" ", r.Skip(1).Where((v, i) => i != 1))).ToList();
             Assert.Contains("FILE a.txt 3", records);
@@ -80,7 +80,7 @@ namespace Web.Tests
         [Fact]
         public void LogFileHoldsEntriesUpToTheConfiguredLevel()
         {
-            string log = System.IO.File.ReadAllText(Directory.GetFiles(Path.Combine(site.SiteDir, "App_Data", "logs"), "SAT_*.log").Single());
+            string log = site.Log();
             Assert.Contains("VERBOSE:", log);
             Assert.DoesNotContain("INTERNAL:", log);
         }
@@ -154,7 +154,7 @@ namespace Web.Tests
             var files = new[] { new KeyValuePair<string, byte[]>("r.txt", new byte[] { 49 }), new KeyValuePair<string, byte[]>("r.txt", new byte[] { 50 }) };
             Assert.Contains("modalValidationCode = '0'", site.PostBack("sendmail.aspx", page, "SendButton", fields, files));
             string user = SendTests.UserOf(site.Mails().Last());
-            string home = Path.Combine(site.SiteDir, "App_Data", "server", "sites", "MainSite", "Usr", user);
+            string home = Path.Combine(site.ServerDir, "sites", "MainSite", "Usr", user);
             Assert.Equal("1", System.IO.File.ReadAllText(Path.Combine(home, "r.txt")));
             Assert.Equal("2", System.IO.File.ReadAllText(Path.Combine(home, "r[1].txt")));
             // -x------x-- XOR xxx-----x-- : upload and append

@@ -35,6 +35,10 @@ namespace Web.Tests
         }
 
         public string SiteDir => Path.Combine(Dir, "site");
+        /// <summary>The stand-in file-transfer server's data folder (StandInServerDataFolder).</summary>
+        public string ServerDir => Path.Combine(SiteDir, "App_Data", "server");
+        /// <summary>The day's log file under LogPath.</summary>
+        public string Log() => File.ReadAllText(Directory.GetFiles(Path.Combine(SiteDir, "App_Data", "logs"), "SAT_*.log").Single());
         public string MailDir => Path.Combine(Dir, "mail");
 
         public void NewBrowser()

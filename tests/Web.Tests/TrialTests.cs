@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Net;
 using Xunit;
 
@@ -33,12 +32,12 @@ namespace Web.Tests
         {
             using (var site = new SiteInstance("failure", "LogLevel=1"))
             {
-                string serverXml = Path.Combine(site.SiteDir, "App_Data", "server", "server.xml");
+                string serverXml = Path.Combine(site.ServerDir, "server.xml");
                 File.WriteAllText(serverXml, File.ReadAllText(serverXml).Replace("name=\"MainSite\"", "name=\"OtherSite\""));
                 string page = SendTests.Send(site, "alice@example.com", "bob@example.org", SendTests.File("t.txt", "t"));
                 Assert.Contains("The request could not be completed.", page);
                 Assert.Contains("An Internal error has occurred. Error Code 10010", page);
-                string log = File.ReadAllText(Directory.GetFiles(Path.Combine(site.SiteDir, "App_Data", "logs"), "SAT_*.log").Single());
+                string log = site.Log();
                 Assert.Contains("ERROR: Failed in SendButton: An Internal error has occurred. Error Code 10010", log);
                 Assert.DoesNotContain("VERBOSE:", log);
                 Assert.DoesNotContain("INFO:", log);
