@@ -51,8 +51,8 @@ public class wuc_EFTEmailTextBox : System.Web.UI.UserControl
         }
         set
         {
-            // Unlike the TextChanged handler, this setter joins parts with no comma and does not
-            // replace ';' first, so several addresses run together.
+            // Unlike the TextChanged handler, this setter does not replace ';' first, so only ','
+            // separates addresses.
             var values = value;
             var emails = values.Split(new[] { ',' });
             var t = "";
@@ -61,14 +61,22 @@ public class wuc_EFTEmailTextBox : System.Web.UI.UserControl
             {
                 if (Caldavel.EFTAdhoc.Common.GlobalFunction.IsEmail(email))
                 {
-                    t += email;
-                    d += this.convertEmailtoName(email);
+                    t += email + ",";
+                    d += this.convertEmailtoName(email) + ",";
                 }
                 else
                 {
-                    t += this.convertNametoEmail(email);
-                    d += this.convertNametoEmail(emailTextBox.Text);
+                    t += this.convertNametoEmail(email) + ",";
+                    d += this.convertNametoEmail(email) + ",";
                 }
+            }
+            if (t.EndsWith(","))
+            {
+                t = t.Substring(0, t.Length - 1);
+            }
+            if (d.EndsWith(","))
+            {
+                d = d.Substring(0, d.Length - 1);
             }
             ViewState["EmailValues"] = t;
             this.emailTextBox.Text = d;
