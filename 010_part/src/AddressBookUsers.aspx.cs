@@ -63,8 +63,8 @@ public partial class AddressBookUsers
                                 // end the script string literals early.
                                 emailLink.Attributes.Add("onclick",
                                     "self.parent.tb_remove('addAddressBookUser(\"" +
-                                    HttpUtility.JavaScriptStringEncode(email) + "\",\"" +
-                                    HttpUtility.JavaScriptStringEncode(insertInto) + "\");');");
+                                    HttpUtility.JavaScriptStringEncode(HttpUtility.JavaScriptStringEncode(email)) + "\",\"" +
+                                    HttpUtility.JavaScriptStringEncode(HttpUtility.JavaScriptStringEncode(insertInto)) + "\");');");
                             }
                         }
                     }
