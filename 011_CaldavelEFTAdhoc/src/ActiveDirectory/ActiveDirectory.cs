@@ -221,12 +221,14 @@ namespace Caldavel.EFTAdhoc.ActiveDirectory
             if (UserIdentity.Name != "")
             {
                 string UserName = RemoveDomainFromUsername(UserIdentity.Name);
-                // The substituted filter is written back to SearchFilter, which consumes the
-                // placeholder. A second call on the same instance therefore finds no %USER.LOGIN%
-                // and searches with the previous user's filter.
+                // The substituted filter is used for this search only; SearchFilter is restored
+                // afterwards so the placeholder stays available for later calls.
+                string OriginalSearchFilter = this.SearchFilter;
                 string LatestSearchFilter = this.SearchFilter.Replace("%USER.LOGIN%", EscapeLdapFilterValue(UserName));
                 this.SearchFilter = LatestSearchFilter;
-                SearchResult Result = this.FindOne();
+                SearchResult Result;
+                try { Result = this.FindOne(); }
+                finally { this.SearchFilter = OriginalSearchFilter; }
                 if (null != Result)
                 {
                     // An absent attribute gives a collection with Count 0, so the loop does not
@@ -302,9 +304,9 @@ namespace Caldavel.EFTAdhoc.ActiveDirectory
         }
 
         /// <summary>
-        /// Matching is by substring on the full distinguished names in memberOf and is
-        /// case-sensitive. "Sales" therefore also matches "CN=PreSales,...", and an empty groupName
-        /// matches any membership.
+        /// Matching is exact and case-sensitive against the full distinguished name in memberOf,
+        /// its first RDN, or that RDN with "CN=" stripped. "Sales" therefore matches
+        /// "CN=Sales,..." but not "CN=PreSales,...".
         /// </summary>
         public bool IsUserMemberOfGroup(string strLoggedInUser, string groupName)
         {
@@ -323,7 +325,8 @@ namespace Caldavel.EFTAdhoc.ActiveDirectory
             {
                 foreach (string group in memberOf)
                 {
-                    if (group.Contains(groupName))
+                    string firstRdn = group.Split(',')[0];
+                    if (group == groupName || firstRdn == groupName || firstRdn.Replace("CN=", "") == groupName)
                     {
                         return true;
                     }
@@ -389,8 +392,7 @@ namespace Caldavel.EFTAdhoc.ActiveDirectory
 
         /// <summary>
         /// A new adUser with freshly loaded settings is created on each call, and
-        /// IsUserMemberOfGroup is called on it once per group. Because the filter placeholder is
-        /// consumed on the first search, later groups are checked against the same user's entry.
+        /// IsUserMemberOfGroup is called on it once per group.
         /// </summary>
         public bool IsUserMemberOf(String UserName, String[] GroupNames)
         {
