@@ -32,8 +32,8 @@ namespace Caldavel.EFTAdhoc.ActiveDirectory
 
         /// <summary>
         /// The two extra keys are read before base.Initialize, and empty values leave the fields
-        /// null. The inner provider is constructed here, but its own Initialize is never called, so
-        /// every call passed on runs against a provider that has not been set up.
+        /// null. The inner provider is constructed here and initialized with a copy of config that
+        /// leaves out the two extra keys.
         /// </summary>
         public override void Initialize(string name, System.Collections.Specialized.NameValueCollection config)
         {
@@ -47,6 +47,10 @@ namespace Caldavel.EFTAdhoc.ActiveDirectory
                 _domainKey = config["domainKey"];
             }
             admp = new ActiveDirectoryMembershipProvider();
+            NameValueCollection admpConfig = new NameValueCollection(config);
+            admpConfig.Remove("connectionConfiguredDomainAccount");
+            admpConfig.Remove("domainKey");
+            admp.Initialize(name, admpConfig);
             base.Initialize(name, config);
         }
 
