@@ -169,7 +169,7 @@ namespace Caldavel.EFTAdhoc.Client
                 // Read the uploaded file/s      
                 Guid guid;
                 guid = new Guid();
-                if (HTTPFilesToSend.Count > 0)
+                if (HTTPFilesToSend != null && HTTPFilesToSend.Count > 0)
                 {
                     foreach (string Strkey in HTTPFilesToSend.AllKeys)
                     {
@@ -940,7 +940,7 @@ namespace Caldavel.EFTAdhoc.Client
             if (Configuration.Adhoc.UploadProtocol == ProtocolTypes.FILECOPY)
             {
 
-                if (HTTPFilesToSend.Count > 0)
+                if (HTTPFilesToSend != null && HTTPFilesToSend.Count > 0)
                 {
 
                     SFTPCOMINTERFACELib.ICIClientSettings COMClientSetting = null;
