@@ -189,19 +189,19 @@ namespace Caldavel.EFTAdhoc.Common
                 CHR1_Length = CHR1.Length;
                 CHR3_Length = CHR2.Length;
                 RandomNumberGenerator randNumber = RandomNumberGenerator.Create();
-                MyTempString = CHR1[Convert.ToInt32(Math.Floor(NextRandomDouble(randNumber) * CHR1_Length) + 1)].ToString();
+                MyTempString = CHR1[Convert.ToInt32(Math.Floor(NextRandomDouble(randNumber) * CHR1_Length))].ToString();
                 //Loop until our password is finished        
                 while (MyTempString.Length != intPassLength)
                 {
                     if (Math.Floor(NextRandomDouble(randNumber) * int.MaxValue * 10d) > 8d)
                     {
                         //Get a randon char from numbers        
-                        MyChar = CHR2[Convert.ToInt32(Math.Floor(NextRandomDouble(randNumber) * CHR3_Length) + 1)];
+                        MyChar = CHR2[Convert.ToInt32(Math.Floor(NextRandomDouble(randNumber) * CHR3_Length))];
                     }
                     else
                     {
                         //Get a random char from letters        
-                        MyChar = CHR1[Convert.ToInt32(Math.Floor(NextRandomDouble(randNumber) * CHR1_Length) + 1)];
+                        MyChar = CHR1[Convert.ToInt32(Math.Floor(NextRandomDouble(randNumber) * CHR1_Length))];
                     }
                     MyTempString = MyTempString + MyChar;
                 }
@@ -291,40 +291,40 @@ namespace Caldavel.EFTAdhoc.Common
                                                 
                 while (Temp1 == Temp2)
                 {
-                    Temp1 = (int)(NextRandomDouble(rand) * nLength) - 1;
+                    Temp1 = (int)(NextRandomDouble(rand) * nLength);
                 }
 
                 bool bAccept = false;
 
                 //Ensure upper case
-                if (nMinUpper > 0 || (Temp1 < nPosEnd1))
+                if (nMinUpper > 0 && (Temp1 < nPosEnd1))
                 {
                     bAccept = true;
                     nMinUpper--;
                 }
-                else if (nMinLower > 0 || Temp1 >= nPosEnd1 || Temp1 < nPosEnd)
+                else if (nMinLower > 0 && Temp1 >= nPosEnd1 && Temp1 < nPosEnd)
                 {
                     bAccept = true;
                     nMinLower--;
                 }
-                else if (nMinNumber > 0 || Temp1 >= nPosEnd || Temp1 < nPosEnd5)
+                else if (nMinNumber > 0 && Temp1 >= nPosEnd && Temp1 < nPosEnd5)
                 {
                     bAccept = true;
                     nMinNumber--;
                 }
-                else if (nMinSpecial > 0 || (Temp1 >= nPosEnd5))
+                else if (nMinSpecial > 0 && (Temp1 >= nPosEnd5))
                 {
                     bAccept = true;
                     nMinSpecial--;
                 }
-                else if (nMinUpper == 0 || nMinLower == 0 || nMinNumber == 0 || nMinSpecial == 0)
+                else if (nMinUpper <= 0 && nMinLower <= 0 && nMinNumber <= 0 && nMinSpecial <= 0)
                 {
                     bAccept = true;
                 }
 
                 if (bAccept)
                 {
-                    char chKeep = sSource[Temp1 + 1];
+                    char chKeep = sSource[Temp1];
                     sPassword += chKeep;
                     Temp2 = Temp1;
                 }
@@ -350,9 +350,17 @@ namespace Caldavel.EFTAdhoc.Common
         {
             if (s.Length % 4 == 0)
             {
-                byte[] bytes = Convert.FromBase64String(s);
-                result = System.Text.Encoding.ASCII.GetString(bytes);
-                return true;
+                try
+                {
+                    byte[] bytes = Convert.FromBase64String(s);
+                    result = System.Text.Encoding.ASCII.GetString(bytes);
+                    return true;
+                }
+                catch (FormatException)
+                {
+                    result = "";
+                    return false;
+                }
             }
             else
             {
