@@ -299,7 +299,14 @@ namespace Caldavel.EFTAdhoc.Common
             string[] tmpresult = (string[])arg;
             //Sleep some seconds to allow send the account info first
             Thread.Sleep(Adhoc.PasswordEmailOffset * 1000);
-            SendMessage(tmpresult[0], tmpresult[1], tmpresult[2], tmpresult[3], tmpresult[4], tmpresult[5], Boolean.Parse(tmpresult[6]), Boolean.Parse(tmpresult[7]));
+            try
+            {
+                SendMessage(tmpresult[0], tmpresult[1], tmpresult[2], tmpresult[3], tmpresult[4], tmpresult[5], Boolean.Parse(tmpresult[6]), Boolean.Parse(tmpresult[7]));
+            }
+            catch (Exception ex)
+            {
+                Trace.TraceInformation(String.Format("   Background email send failed: {0}", ex.Message), LogLevelTypes.Error);
+            }
         }
 
         public void SendMessage(String p_From, String p_to, String p_cc, String p_bcc, String p_subject, object p_message, bool p_SendmeCopy, bool SavetoDisk)
