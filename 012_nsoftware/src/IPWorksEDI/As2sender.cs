@@ -227,12 +227,11 @@ namespace nsoftware.IPWorksEDI {
 	  public int PercentDone {
       get { return _PercentDone; }
     }
-    private String _Text;
     /// <summary>
     /// 	The data being transferred.
   /// </summary>
 	  public String Text {
-      get { return _Text; }
+      get { return ByteConverter.ToText(_TextB); }
     }
     internal byte[] _TextB;
     /// <summary>
