@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 
 namespace nsoftware.core {
   /// <summary>
@@ -8,19 +9,29 @@ namespace nsoftware.core {
   internal class CertNameEncoder {
     private CryptBlob blob;
     private byte[] buffer = new byte[0];
+    private GCHandle pin;
+
+    private void Pin() {
+      if (pin.IsAllocated) pin.Free();
+      pin = GCHandle.Alloc(buffer, GCHandleType.Pinned);
+      blob.Data = pin.AddrOfPinnedObject();
+    }
 
     internal CertNameEncoder() {
       blob = new CryptBlob(); blob.Data = System.IntPtr.Zero; blob.Size = 0;
     }
 
+    ~CertNameEncoder() {
+      if (pin.IsAllocated) pin.Free();
+    }
+
     /// <summary>
-    /// The pinned address is stored but the pin ends with the block, so the stored pointer can go
-    /// stale.
+    /// The buffer stays pinned until the next allocation, so the stored pointer stays valid.
     /// </summary>
     internal unsafe void Allocate(int size) {
       buffer = new byte[size];
       fixed (byte* c = buffer) {
-        blob.Data = (System.IntPtr)c;
+        Pin();
         blob.Size = size;
       }
     }
@@ -48,9 +59,9 @@ namespace nsoftware.core {
       // Second call fills a buffer of exactly the size reported by the first call.
       buffer = new byte[blob.Size];
       fixed (byte* c = buffer) {
-        // The pointer is valid only inside this fixed block; after it returns the buffer may move,
-        // so blob.Data must not be used later.
-        blob.Data = (System.IntPtr)c;
+        // The buffer stays pinned after this block, so blob.Data remains valid until the next
+        // allocation.
+        Pin();
         d = NativeMethods.CertStrToName(65537,
                                         subject,
                                         3,
