@@ -146,7 +146,14 @@ namespace nsoftware.core {
         }
       }
       if (input != null) {
-        bufferLength = input.Read(buffer);
+        if (pending != null && pending.Length > 0) {
+          bufferLength = System.Math.Min(buffer.Length, pending.Length);
+          Array.Copy(pending, 0, buffer, 0, bufferLength);
+          pending = bufferLength < pending.Length ? ByteUtil.SubArray(pending, bufferLength, pending.Length - bufferLength) : null;
+        }
+        else {
+          bufferLength = input.Read(buffer);
+        }
         // When a chunk is finished, chunkRead goes back to 0 so the next fill reads a new chunk
         // header.
         if (indefinite && chunkRead + bufferLength < length) {
