@@ -278,9 +278,11 @@ namespace nsoftware.core {
           remainder = new byte[kept];
         }
         ArrayHelper.Copy(inputBuffer, dataLength - remainder.Length, remainder, 0, remainder.Length);
-        // Some transforms return no output for the first block; then the step runs again.
+        // Some transforms return no output for the first block; then more input is read and the
+        // step runs again.
         dataLength = transform.TransformBlock(block, 0, block.Length, outputBuffer, 0);
         if (dataLength == 0) {
+          FillInput();
           Transform();
         }
       }
