@@ -388,12 +388,12 @@ namespace nsoftware.core {
         internal byte a() {
             if (kr != null) {
                 try {
+                    kg++; 
                     if (buffered.b() > 0) {
                         byte value = buffered.c(0);
                         buffered = buffered.a(0, 1);
                         return value;
                     }
-                    kg++; 
                     int read = kr.fd();
                     if (read == -1) {
                         throw new ipe80e5(447, "No more data.");
@@ -446,6 +446,7 @@ namespace nsoftware.core {
                 }
             }
             else {
+                kl = false;
                 kk = length;
             }
             return bytes.f();
