@@ -562,10 +562,12 @@ namespace nsoftware.core {
       try {
         if(ownsInput) {
           adq.fg() ;
+          adq = null;
         }
         if(ownsOutput) {
           adp = ((ipe80b)adr).a() ;
           adr.fg() ;
+          adr = null;
         }
       }
       catch(IOException ex) {
