@@ -45,10 +45,10 @@ namespace nsoftware.core {
 		private void EncodeBuffer() {
 			// last points at the final byte of the current group of three; with fewer than three
 			// bytes buffered it points at the last byte.
-			int last = Math.Min(2, this.length);
+			int last = Math.Min(2, this.length - 1);
 			byte[] quad = new byte[4];
 			
-			while (last < this.length) {
+			while (last >= 0 && last < this.length) {
 				// (last + 1) % 3 is 0 for a full group, 1 for one trailing byte and 2 for two,
 				// e.g. 5 bytes give one full quad and then a two-byte quad ending in one '='.
 				switch ((last + 1) % 3) {
