@@ -79,7 +79,7 @@ namespace nsoftware.core {
     public void cy() { throw nsoftware.core.EngineStandIn.Fail(); }
     public void cz() { throw nsoftware.core.EngineStandIn.Fail(); }
     public void c(byte[] a0) { _c_byte = a0; }
-    public void c(bool a0, bool a1) { throw nsoftware.core.EngineStandIn.Fail(); }
+    public void c(bool a0, bool a1) { _connected = false; }
     public object d6() { return _syncRoot; }
     public void d8() { throw nsoftware.core.EngineStandIn.Fail(); }
     public byte[] dg() { throw nsoftware.core.EngineStandIn.Fail(); }

@@ -1572,17 +1572,17 @@ namespace nsoftware.core
 				url = value;
 				parseUrl(value, scheme, server, path, urlUser, urlPassword, port, isRedirect);
 				urlPath = path[0];
-				if (scheme[0].Length > 0)
+				if (scheme[0].Length == 0)
 				{
-					urlScheme = scheme[0];
+					scheme[0] = urlScheme;
 				}
-				if (server[0].Length > 0)
+				if (server[0].Length == 0)
 				{
-					urlServer = server[0];
+					server[0] = urlServer;
 				}
-				if (port[0] != 0)
+				if (port[0] == 0)
 				{
-					urlPort = port[0];
+					port[0] = urlPort;
 				}
 				if (!ipe80ic.c(urlScheme, scheme[0]) || !ipe80ic.c(urlServer, server[0]) || urlPort != port[0])
 					c(false, false);
@@ -1698,7 +1698,7 @@ namespace nsoftware.core
 			}
 			if (bracketedHost != null)
 				server[0] = bracketedHost;
-			if ((path[0].Length == 0) && (query.Length == 0))
+			if (path[0].Length == 0)
 			{
 				path[0] = "/";
 			}
