@@ -104,7 +104,7 @@ namespace nsoftware.core {
 			return offset;
 		}
 		public override int fd() {
-			if (this.position >= this.length) {
+			while (this.position >= this.length) {
 				// The encoded mode is fixed by the first chunk; every later chunk is decoded, or
 				// not, the same way.
 				this.length = this.input.fe(this.rawBuffer);
@@ -120,8 +120,8 @@ namespace nsoftware.core {
 			}
 
 			if (this.isEncoded) {
-				// An empty decoded chunk can still advance position past length; the next call
-				// then reads again.
+				// An empty decoded chunk is skipped above by reading the next chunk, so position
+				// is always within length here.
 				return this.decoded[this.position++] & 255;
 			}
 			
