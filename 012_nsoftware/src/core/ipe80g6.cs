@@ -33,7 +33,7 @@ class ipe80g6 : ipe80ca {
     /// next line.
     /// </summary>
     protected internal static string g = "(.*):(?:" + d + "((?:[^\\\\\\r\\n]*(?:\\\\" + le + ")*)))?" + le;
-    protected internal static string h = "ssh-(rsa|dsa) (" + e + ")(?: (.*))?";
+    protected internal static string h = "ssh-(rsa|dss) (" + e + ")(?: (.*))?";
 
     public static ipe80dc i = new ipe80dc(f, 4);
     public static ipe80dc j = new ipe80dc(g, 4);
