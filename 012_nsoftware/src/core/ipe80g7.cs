@@ -262,7 +262,7 @@ internal class ipe80g7 : ipe80gj
 							string message = "Could not set initial remote path: " + ex.a();
 							this.eg(ex.b(), message);
 							remotePath = ipe80ca.e;
-							this.i("./");
+							remotePath = RealPath("./");
 						}
 					}
 					break;
@@ -487,8 +487,8 @@ internal class ipe80g7 : ipe80gj
 						if (afq <= 3) {
 							longName = response.c();
 						}
-						fileAttributes = new ipe80jk(response, afq);
-						ipe80u entry = new ipe80u(longName, fileName, fileAttributes.ahi, fileAttributes.ahj, this.FormatFileTime(fileAttributes.ahs));
+						ipe80jk entryAttributes = new ipe80jk(response, afq);
+						ipe80u entry = new ipe80u(longName, fileName, entryAttributes.ahi, entryAttributes.ahj, this.FormatFileTime(entryAttributes.ahs));
 						if (remoteFile == null || remoteFile.Length == 0 || ipe80r.a(fileName, remoteFile, ignoreMaskCase)) {
 							this.a(entry);
 						}
@@ -507,7 +507,7 @@ internal class ipe80g7 : ipe80gj
 			String message = "You must set RemoteFile before attempting a download or upload.";
 			throw new ipe80e5(1107, message);
 		}
-		if (currentAction != 4) {
+		if (currentAction != 4 && currentAction != 12) {
 			this.FetchFileAttributes();
 		}
 		String path = CombinePath(remotePath, remoteFile);
