@@ -89,7 +89,7 @@ namespace nsoftware.core {
             }
             int missing = this.d + count - this.atm.Length;
             if (missing > 0) {
-                byte[] grown = new byte[this.d + missing];
+                byte[] grown = new byte[this.atm.Length + missing];
                 ipe80j.a(this.atm, 0, grown, 0, this.d);
                 this.atm = grown;
             }
@@ -103,7 +103,7 @@ namespace nsoftware.core {
             this.c(count);
             ipe80j.a(data, offset, this.atm, this.e, count);
             this.e = this.e + count;
-            this.d += count;
+            this.d = Math.Max(this.d, this.e);
         }
 
         public void a(string text) {
@@ -117,13 +117,14 @@ namespace nsoftware.core {
         }
 
         /// <summary>
-        /// Removes the bytes from start up to end by shifting the tail left over them. Only e
-        /// changes. A range outside 0 &lt;= start &lt; end &lt;= e leaves the buffer as it is.
+        /// Removes the bytes from start up to end by shifting the tail left over them. Both e
+        /// and d shrink by the removed length. A range outside 0 &lt;= start &lt; end &lt;= e leaves the buffer as it is.
         /// </summary>
         internal ipe80ho a(int start, int end) {
             if (0 <= start && start < end && end <= this.e) {
                 ipe80j.a(this.atm, end, this.atm, start, this.e - end);
                 this.e -= end - start;
+                this.d -= end - start;
             }
             return this;
         }
