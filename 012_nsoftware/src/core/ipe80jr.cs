@@ -576,7 +576,14 @@ partial class ipe80jr : ipe80g6, ICloneable, ipe80dv {
     }
 
     public object Clone() {
-        return this.MemberwiseClone();
+        ipe80jr clone = (ipe80jr)this.MemberwiseClone();
+        clone.ownsStore = false;
+        unsafe {
+            if ((nuint)lk != 0) {
+                clone.lk = ipe80jz.CertDuplicateCertificateContext(lk);
+            }
+        }
+        return clone;
     }
 
 
