@@ -170,15 +170,15 @@ namespace nsoftware.core
 				if (A_3[i] != null)
 				{
 					A_3[i].Initialize();
-					// Hashes cover only A_0, not the data read from the stream.
-					A_3[i].ComputeHash(A_0);
+					// Hashes cover A_0 together with the data read from the stream.
+					A_3[i].ComputeHash(content);
 				}
 			}
 			buffer.c();
 			buffer = null;
 			ipe80jd context = new ipe80jd(contextName);
-			// The array is sized to every entry in adi, but only non-empty certificates are
-			// counted in recipientCount, so slots for empty entries stay null.
+			// The array is sized to every entry in adi; non-empty certificates are packed at
+			// the front and counted in recipientCount.
 			ipe80b8*[] recipients = new ipe80b8*[adi.c()];
 			int recipientCount = 0;
 			for (i = 0; i < adi.c(); i++)
@@ -207,8 +207,8 @@ namespace nsoftware.core
 						certificateData = a(certificateData);
 					}
 					// 65537 combines the X.509 and PKCS#7 encoding flags used by CryptoAPI.
-					recipients[i] = (ipe80b8*)(void*)(IntPtr)ipe80jz.CertCreateCertificateContext(65537, certificateData, certificateData.Length);
-					if (recipients[i] == null)
+					recipients[recipientCount] = (ipe80b8*)(void*)(IntPtr)ipe80jz.CertCreateCertificateContext(65537, certificateData, certificateData.Length);
+					if (recipients[recipientCount] == null)
 					{
 						// A failed context creation throws before encryption, and the finally
 						// block below frees any contexts already created.
