@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -80,5 +81,18 @@ namespace Web.Tests
 
         [Fact]
         public void EachBehaviourSendsItsPlainTextMailsWithTheValuesFilledIn() => CheckBehaviours("plain", "1", "text/plain");
+
+        [Fact]
+        public void SiteKeepsServingWhenTheLaterPasswordMailCannotBeSent()
+        {
+            using (var site = new SiteInstance("mailserverdown", "EmailBehavior=2", "PasswordEmailOffset=3"))
+            {
+                SendTests.Send(site, "alice@example.com", "bob@example.org", SendTests.File("a.txt", "a"));
+                Process.GetProcessById(int.Parse(File.ReadAllText(Path.Combine(site.Dir, "pids", "smtp")))).Kill();
+                Thread.Sleep(6000);
+                site.Get("");
+                Assert.Equal(System.Net.HttpStatusCode.OK, site.LastResponse.StatusCode);
+            }
+        }
     }
 }
