@@ -80,7 +80,7 @@ namespace nsoftware.IPWorksEDI {
     public int PercentDone { get { return _PercentDone; } }
     internal byte[] _TextB;
     public byte[] TextB { get { return _TextB; } }
-    public string Text { get; set; }
+    public string Text { get { return ByteConverter.ToText(_TextB); } }
     internal As3receiverTransferEventArgs() { }
   }
 }

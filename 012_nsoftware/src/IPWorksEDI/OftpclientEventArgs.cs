@@ -57,7 +57,7 @@ namespace nsoftware.IPWorksEDI {
     public long BytesTransferred { get { return _BytesTransferred; } }
     internal byte[] _TextB;
     public byte[] TextB { get { return _TextB; } }
-    public string Text { get; set; }
+    public string Text { get { return ByteConverter.ToText(_TextB); } }
     internal OftpclientTransferEventArgs() { }
   }
 }
