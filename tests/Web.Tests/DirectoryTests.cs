@@ -74,6 +74,17 @@ namespace Web.Tests
         }
 
         [Fact]
+        public void GroupListWithATrailingCommaLetsNoOtherGroupIn()
+        {
+            using (var site = new SiteInstance("ad-trailingcomma", "AD=1", "AD-AuthorizedGroupListName=Senders,"))
+            {
+                DirectoryUsers.SignIn(site, "mjones");
+                site.Get("sendmail.aspx");
+                Assert.Equal("/AccessDenied.aspx", site.LastResponse.RequestMessage.RequestUri.AbsolutePath);
+            }
+        }
+
+        [Fact]
         public void UnreachableDirectoryIsAConfigurationError()
         {
             using (var site = new SiteInstance("ad-unreachable", "AD=1", "Path=LDAP://127.0.0.1:1/dc=example,dc=com"))
