@@ -16,7 +16,7 @@ namespace nsoftware.core {
     public static string Substring(string a0, int a1, int a2) { return a(a0, a1, a2); }
     public static byte[] ToBytes(string a0) { return nsoftware.IPWorksEDI.ByteConverter.ToBytes(a0); }
     public static string a(byte[] a0) { return nsoftware.IPWorksEDI.ByteConverter.ToText(a0); }
-    public static X_ipe80ic_a_StringOrBool a(string[] a0, string a1) { return new X_ipe80ic_a_StringOrBool(a0, a1); }
+    public static JoinedOrContains a(string[] a0, string a1) { return new JoinedOrContains(a0, a1); }
     public static string[] a(string a0, string a1) { throw nsoftware.core.EngineStandIn.Fail(); }
     /// <summary>The text from an index on.</summary>
     public static string a(string a0, int a1) { return a0.Substring(a1); }

@@ -5,16 +5,16 @@ namespace nsoftware.core {
   /// Result of ipe80ic.a(string[], string), which its callers read both as the items joined with
   /// the separator (string) and as whether the list holds that string (bool).
   /// </summary>
-  internal struct X_ipe80ic_a_StringOrBool {
+  internal struct JoinedOrContains {
     private readonly string joined;
     private readonly bool contains;
 
-    internal X_ipe80ic_a_StringOrBool(string[] items, string value) {
+    internal JoinedOrContains(string[] items, string value) {
       joined = items == null ? "" : string.Join(value, items);
       contains = items != null && Array.IndexOf(items, value) >= 0;
     }
 
-    public static implicit operator string(X_ipe80ic_a_StringOrBool x) { return x.joined; }
-    public static implicit operator bool(X_ipe80ic_a_StringOrBool x) { return x.contains; }
+    public static implicit operator string(JoinedOrContains x) { return x.joined; }
+    public static implicit operator bool(JoinedOrContains x) { return x.contains; }
   }
 }
