@@ -9,142 +9,138 @@ using nsoftware.core.j2cs;
 using nsoftware.IPWorksEDI;
 
 namespace nsoftware.core {
-  internal class X_CompressedData_Algorithm {
-    public X_X_CompressedData_Algorithm_Oid Oid;
-    protected internal X_CompressedData_Algorithm() { }
+  internal class CompressionAlgorithmIdentifier {
+    public CompressionAlgorithmOid Oid;
+    protected internal CompressionAlgorithmIdentifier() { }
   }
-  internal class X_CompressedData_EncapsulatedContent {
-    public X_X_CompressedData_EncapsulatedContent_Content Content;
-    protected internal X_CompressedData_EncapsulatedContent() { }
+  internal class EncapsulatedContentInfo {
+    public EncapsulatedContentValue Content;
+    protected internal EncapsulatedContentInfo() { }
   }
-  internal class X_ContentInfo_Content {
+  internal class ContentInfoContent {
     public object Inner;
-    protected internal X_ContentInfo_Content() { }
+    protected internal ContentInfoContent() { }
   }
-  internal class X_X_CompressedData_Algorithm_Oid {
+  internal class CompressionAlgorithmOid {
     public object Value;
-    protected internal X_X_CompressedData_Algorithm_Oid() { }
+    protected internal CompressionAlgorithmOid() { }
   }
-  internal class X_X_CompressedData_EncapsulatedContent_Content {
+  internal class EncapsulatedContentValue {
     public object Inner;
-    protected internal X_X_CompressedData_EncapsulatedContent_Content() { }
+    protected internal EncapsulatedContentValue() { }
   }
-  internal class X_X_X_ipe80aj_c_b_a {
+  internal class ContentEncryptionAlgorithmOid {
     public string a;
-    protected internal X_X_X_ipe80aj_c_b_a() { }
+    protected internal ContentEncryptionAlgorithmOid() { }
   }
-  internal class X_X_ipe80a0_a_b {
+  internal class CertificateSerialNumber {
     public byte[] a;
-    protected internal X_X_ipe80a0_a_b() { }
+    protected internal CertificateSerialNumber() { }
   }
-  internal class X_X_ipe80a0_a_g {
+  internal class SubjectPublicKeyInfo {
     public object c;
-    protected internal X_X_ipe80a0_a_g() { }
+    protected internal SubjectPublicKeyInfo() { }
   }
-  internal class X_X_ipe80aj_c_a {
+  internal class EncryptedContentType {
     public string a;
-    protected internal X_X_ipe80aj_c_a() { }
+    protected internal EncryptedContentType() { }
   }
-  internal class X_X_ipe80aj_c_b {
-    public X_X_X_ipe80aj_c_b_a a;
+  internal class ContentEncryptionAlgorithm {
+    public ContentEncryptionAlgorithmOid a;
     public ipe80y b;
-    protected internal X_X_ipe80aj_c_b() { }
+    protected internal ContentEncryptionAlgorithm() { }
   }
-  internal class X_X_ipe80aj_c_c {
+  internal class EncryptedContent {
     public byte[] a;
-    protected internal X_X_ipe80aj_c_c() { }
+    protected internal EncryptedContent() { }
   }
-  internal class X_X_ipe80ce_b_aeu {
+  internal class DigestAlgorithmList {
     public int c() { throw nsoftware.core.EngineStandIn.Fail(); }
     public object d(int a0) { throw nsoftware.core.EngineStandIn.Fail(); }
-    protected internal X_X_ipe80ce_b_aeu() { }
+    protected internal DigestAlgorithmList() { }
   }
-  internal class X_X_ipe80ce_c_a {
+  internal class SignedContentType {
     public string a;
-    protected internal X_X_ipe80ce_c_a() { }
+    protected internal SignedContentType() { }
   }
-  internal class X_X_ipe80ce_c_b {
+  internal class SignedContent {
     public object aes;
     public void a(bool a0) { throw nsoftware.core.EngineStandIn.Fail(); }
-    protected internal X_X_ipe80ce_c_b() { }
+    protected internal SignedContent() { }
   }
-  internal class X_X_ipe80e6_b_b {
-    public byte[] a;
-    protected internal X_X_ipe80e6_b_b() { }
-  }
-  internal class X_X_ipe80e6_d_aep {
+  internal class AuthenticatedAttributeList {
     public int c() { throw nsoftware.core.EngineStandIn.Fail(); }
     public object d(int a0) { throw nsoftware.core.EngineStandIn.Fail(); }
-    protected internal X_X_ipe80e6_d_aep() { }
+    protected internal AuthenticatedAttributeList() { }
   }
-  internal class X_X_ipe80e6_e_a {
+  internal class DigestEncryptionAlgorithmOid {
     public string a;
-    protected internal X_X_ipe80e6_e_a() { }
+    protected internal DigestEncryptionAlgorithmOid() { }
   }
-  internal class X_X_ipe80gl_b_a {
+  internal class ExtendedCertificateInfo {
     public ipe80a0 b;
-    protected internal X_X_ipe80gl_b_a() { }
+    protected internal ExtendedCertificateInfo() { }
   }
-  internal class X_X_ipe80ke_c_a {
+  internal class KeyEncryptionAlgorithmOid {
     public string a;
-    protected internal X_X_ipe80ke_c_a() { }
+    protected internal KeyEncryptionAlgorithmOid() { }
   }
-  internal class X_ipe80a0_a {
-    public X_X_ipe80a0_a_b b;
+  internal class TbsCertificate {
+    public CertificateSerialNumber b;
     public ipe80y d;
-    public X_X_ipe80a0_a_g g;
-    protected internal X_ipe80a0_a() { }
+    public SubjectPublicKeyInfo g;
+    protected internal TbsCertificate() { }
   }
-  internal class X_ipe80aj_a {
+  internal class EnvelopedDataVersion {
     public int a;
-    protected internal X_ipe80aj_a() { }
+    protected internal EnvelopedDataVersion() { }
   }
-  internal class X_ipe80aj_b {
+  internal class RecipientInfoSet {
     public void a(ipe80ke a0) { throw nsoftware.core.EngineStandIn.Fail(); }
-    protected internal X_ipe80aj_b() { }
+    protected internal RecipientInfoSet() { }
   }
-  internal class X_ipe80aj_c {
-    public X_X_ipe80aj_c_a a;
-    public X_X_ipe80aj_c_b b;
-    public X_X_ipe80aj_c_c c;
-    protected internal X_ipe80aj_c() { }
+  internal class EncryptedContentInfo {
+    public EncryptedContentType a;
+    public ContentEncryptionAlgorithm b;
+    public EncryptedContent c;
+    protected internal EncryptedContentInfo() { }
   }
-  internal class X_ipe80ak_c_ret {
+  internal class ByteAppendChain {
     public void e(byte[] a0) { throw nsoftware.core.EngineStandIn.Fail(); }
-    protected internal X_ipe80ak_c_ret() { }
+    protected internal ByteAppendChain() { }
   }
-  internal class X_ipe80ce_a {
+  internal class SignedDataVersion {
     public int a;
-    protected internal X_ipe80ce_a() { }
+    protected internal SignedDataVersion() { }
   }
-  internal class X_ipe80ce_b {
-    public X_X_ipe80ce_b_aeu aeu;
+  internal class DigestAlgorithmSet {
+    public DigestAlgorithmList aeu;
     public void a(ipe80f1 a0) { throw nsoftware.core.EngineStandIn.Fail(); }
-    protected internal X_ipe80ce_b() { }
+    protected internal DigestAlgorithmSet() { }
   }
-  internal class X_ipe80ce_c {
-    public X_X_ipe80ce_c_a a;
-    public X_X_ipe80ce_c_b b;
-    protected internal X_ipe80ce_c() { }
+  internal class SignedContentInfo {
+    public SignedContentType a;
+    public SignedContent b;
+    protected internal SignedContentInfo() { }
   }
-  internal class X_ipe80ce_f {
+  internal class SignerInfoSet {
     public int a() { throw nsoftware.core.EngineStandIn.Fail(); }
     public object a(ipe80e6 a0) { throw nsoftware.core.EngineStandIn.Fail(); }
     public ipe80e6 a(int a0) { throw nsoftware.core.EngineStandIn.Fail(); }
-    protected internal X_ipe80ce_f() { }
+    protected internal SignerInfoSet() { }
   }
-  internal class X_ipe80cf_b_ret {
+  internal class HeaderFieldName {
     public int Length;
-    protected internal X_ipe80cf_b_ret() { }
+    protected internal HeaderFieldName() { }
   }
-  internal class X_ipe80d8_ns {
+  internal class ReadDelimiterSettings {
     public void c(bool a0) { throw nsoftware.core.EngineStandIn.Fail(); }
     public void d(byte[] a0) { throw nsoftware.core.EngineStandIn.Fail(); }
     public void d(bool a0) { throw nsoftware.core.EngineStandIn.Fail(); }
     public void e(int a0) { throw nsoftware.core.EngineStandIn.Fail(); }
-    protected internal X_ipe80d8_ns() { }
+    protected internal ReadDelimiterSettings() { }
   }
-  internal class X_ipe80d8_nt {
+  internal class FirewallSettings {
     private string host = "";
     private int port;
     internal int _b_int = 0;
@@ -163,152 +159,147 @@ namespace nsoftware.core {
     public int c() { return port; }
     public void c(string a0) { _c_string = a0; }
     public int e() { return _e; }
-    protected internal X_ipe80d8_nt() { }
+    protected internal FirewallSettings() { }
   }
-  internal class X_ipe80d8_o_elem {
+  internal class TransferProgress {
     public long ro;
     public int a(long a0) { throw nsoftware.core.EngineStandIn.Fail(); }
-    protected internal X_ipe80d8_o_elem() { }
+    protected internal TransferProgress() { }
   }
-  internal class X_ipe80d8_s {
+  internal class StringByteEncoder {
     public byte[] b(string a0) { throw nsoftware.core.EngineStandIn.Fail(); }
-    protected internal X_ipe80d8_s() { }
+    protected internal StringByteEncoder() { }
   }
-  internal class X_ipe80d_a {
+  internal class RsaModulus {
     public byte[] a;
-    protected internal X_ipe80d_a() { }
+    protected internal RsaModulus() { }
   }
-  internal class X_ipe80d_b {
+  internal class RsaPublicExponent {
     public byte[] a;
-    protected internal X_ipe80d_b() { }
+    protected internal RsaPublicExponent() { }
   }
-  internal class X_ipe80e0_a {
+  internal class Pkcs7ContentType {
     public string a;
-    protected internal X_ipe80e0_a() { }
+    protected internal Pkcs7ContentType() { }
   }
-  internal class X_ipe80e0_b {
+  internal class Pkcs7Content {
     public object aes;
-    protected internal X_ipe80e0_b() { }
+    protected internal Pkcs7Content() { }
   }
-  internal class X_ipe80e6_a {
+  internal class SignerInfoVersion {
     public int a;
-    protected internal X_ipe80e6_a() { }
+    protected internal SignerInfoVersion() { }
   }
-  internal class X_ipe80e6_b {
+  internal class SignerIssuerAndSerialNumber {
     public ipe80y a;
-    public X_X_ipe80a0_a_b b;
-    protected internal X_ipe80e6_b() { }
+    public CertificateSerialNumber b;
+    protected internal SignerIssuerAndSerialNumber() { }
   }
-  internal class X_ipe80e6_d {
-    public X_X_ipe80e6_d_aep aep;
+  internal class AuthenticatedAttributes {
+    public AuthenticatedAttributeList aep;
     public bool e;
     public void a(bool a0) { throw nsoftware.core.EngineStandIn.Fail(); }
     public void a(ipe80ju a0) { throw nsoftware.core.EngineStandIn.Fail(); }
     public byte[] c() { throw nsoftware.core.EngineStandIn.Fail(); }
-    protected internal X_ipe80e6_d() { }
+    protected internal AuthenticatedAttributes() { }
   }
-  internal class X_ipe80e6_e {
-    public X_X_ipe80e6_e_a a;
-    protected internal X_ipe80e6_e() { }
+  internal class DigestEncryptionAlgorithm {
+    public DigestEncryptionAlgorithmOid a;
+    protected internal DigestEncryptionAlgorithm() { }
   }
-  internal class X_ipe80e6_f {
+  internal class EncryptedDigest {
     public byte[] a;
-    protected internal X_ipe80e6_f() { }
+    protected internal EncryptedDigest() { }
   }
-  internal class X_ipe80e_a_ret {
+  internal class TextAppendChain {
     private readonly nsoftware.core.j2cs.ipe80e buffer;
-    internal X_ipe80e_a_ret(nsoftware.core.j2cs.ipe80e buffer) { this.buffer = buffer; }
+    internal TextAppendChain(nsoftware.core.j2cs.ipe80e buffer) { this.buffer = buffer; }
     /// <summary>Appends more text to the same buffer.</summary>
     public void a(string a0) { buffer.Append(a0); }
   }
-  internal class X_ipe80f1_a {
+  internal class DigestAlgorithmOid {
     public string a;
-    protected internal X_ipe80f1_a() { }
+    protected internal DigestAlgorithmOid() { }
   }
-  internal class X_ipe80fd_t {
-    internal int _b = 0;
-    public int b() { return _b; }
-    protected internal X_ipe80fd_t() { }
+  internal class DigestInfoAlgorithm {
+    public DigestAlgorithmOid a;
+    protected internal DigestInfoAlgorithm() { }
   }
-  internal class X_ipe80fo_a {
-    public X_ipe80f1_a a;
-    protected internal X_ipe80fo_a() { }
-  }
-  internal class X_ipe80fo_b {
+  internal class DigestInfoDigest {
     public byte[] a;
-    protected internal X_ipe80fo_b() { }
+    protected internal DigestInfoDigest() { }
   }
-  internal class X_ipe80gl_b {
-    public X_X_ipe80gl_b_a a;
-    protected internal X_ipe80gl_b() { }
+  internal class ExtendedCertificate {
+    public ExtendedCertificateInfo a;
+    protected internal ExtendedCertificate() { }
   }
-  internal class X_ipe80gu_mBodyFormatter {
+  internal class MessageBodyFormatter {
     public void AddBodyPart(ipe80gu a0) { throw nsoftware.core.EngineStandIn.Fail(); }
     public void ClearBodyParts() { throw nsoftware.core.EngineStandIn.Fail(); }
     public bool IsOverriden() { throw nsoftware.core.EngineStandIn.Fail(); }
     public string Save(string a0) { throw nsoftware.core.EngineStandIn.Fail(); }
     public void Save(string a0, string a1) { throw nsoftware.core.EngineStandIn.Fail(); }
-    protected internal X_ipe80gu_mBodyFormatter() { }
+    protected internal MessageBodyFormatter() { }
   }
-  internal class X_ipe80hn_e_ret {
+  internal class DhClientPublicValue {
     public byte[] l() { throw nsoftware.core.EngineStandIn.Fail(); }
-    protected internal X_ipe80hn_e_ret() { }
+    protected internal DhClientPublicValue() { }
   }
-  internal class X_ipe80id_ax {
+  internal class OutgoingMdnMessage {
     internal byte[] _b;
     internal string _c = "";
     public byte[] b() { return _b; }
     public string c() { return _c; }
-    protected internal X_ipe80id_ax() { }
+    protected internal OutgoingMdnMessage() { }
   }
-  internal class X_ipe80jz_abz {
+  internal class CryptDestroyKeyFunction {
     public void Invoke(System.IntPtr a0) { throw nsoftware.core.EngineStandIn.Fail(); }
-    protected internal X_ipe80jz_abz() { }
+    protected internal CryptDestroyKeyFunction() { }
   }
-  internal class X_ipe80jz_acc {
+  internal class CryptGetUserKeyFunction {
     public bool Invoke(System.IntPtr a0, int a1, ref System.IntPtr a2) { throw nsoftware.core.EngineStandIn.Fail(); }
-    protected internal X_ipe80jz_acc() { }
+    protected internal CryptGetUserKeyFunction() { }
   }
-  internal class X_ipe80jz_acd {
+  internal class CryptExportKeyFunction {
     public bool Invoke(System.IntPtr a0, System.IntPtr a1, int a2, int a3, byte[] a4, ref int a5) { throw nsoftware.core.EngineStandIn.Fail(); }
-    protected internal X_ipe80jz_acd() { }
+    protected internal CryptExportKeyFunction() { }
   }
-  internal class X_ipe80kb_aet {
+  internal class CertificateChoiceList {
     public int c() { throw nsoftware.core.EngineStandIn.Fail(); }
     public object d(int a0) { throw nsoftware.core.EngineStandIn.Fail(); }
-    protected internal X_ipe80kb_aet() { }
+    protected internal CertificateChoiceList() { }
   }
-  internal class X_ipe80ke_a {
+  internal class RecipientInfoVersion {
     public int a;
-    protected internal X_ipe80ke_a() { }
+    protected internal RecipientInfoVersion() { }
   }
-  internal class X_ipe80ke_b {
+  internal class RecipientIssuerAndSerialNumber {
     public ipe80y a;
-    public X_X_ipe80a0_a_b b;
-    protected internal X_ipe80ke_b() { }
+    public CertificateSerialNumber b;
+    protected internal RecipientIssuerAndSerialNumber() { }
   }
-  internal class X_ipe80ke_c {
-    public X_X_ipe80ke_c_a a;
+  internal class KeyEncryptionAlgorithm {
+    public KeyEncryptionAlgorithmOid a;
     public ipe80hg b;
-    protected internal X_ipe80ke_c() { }
+    protected internal KeyEncryptionAlgorithm() { }
   }
-  internal class X_ipe80ke_d {
+  internal class EncryptedKey {
     public byte[] a;
-    protected internal X_ipe80ke_d() { }
+    protected internal EncryptedKey() { }
   }
-  internal class X_ipe80n_ab {
+  internal class TestCaseReceiptEntries {
     public string a;
     public object c;
     public string e;
-    protected internal X_ipe80n_ab() { }
+    protected internal TestCaseReceiptEntries() { }
   }
-  internal class X_ipe80n_y {
+  internal class TestCaseTransmissionEntries {
     public string a;
     public System.Collections.ArrayList b;
     public object c;
-    protected internal X_ipe80n_y() { }
+    protected internal TestCaseTransmissionEntries() { }
   }
-  internal class X_ipe80ge_b {
+  internal class Rc2CbcIv {
     public byte[] a;
   }
 }

@@ -7,8 +7,8 @@ using nsoftware.IPWorksEDI;
 
 namespace nsoftware.core {
   internal class CompressedData {
-    public X_CompressedData_Algorithm Algorithm;
-    public X_CompressedData_EncapsulatedContent EncapsulatedContent;
+    public CompressionAlgorithmIdentifier Algorithm;
+    public EncapsulatedContentInfo EncapsulatedContent;
     protected internal CompressedData() { }
   }
 }

@@ -10,7 +10,7 @@ using nsoftware.IPWorksEDI;
 
 namespace nsoftware.core {
   internal class ContentInfo {
-    public X_ContentInfo_Content Content;
+    public ContentInfoContent Content;
     public void Decode(AsnStreamReader a0) { throw nsoftware.core.EngineStandIn.Fail(); }
     protected internal ContentInfo() { }
   }

@@ -10,7 +10,7 @@ using nsoftware.IPWorksEDI;
 
 namespace nsoftware.core {
   internal class ipe80a0 : ipe80y {
-    public X_ipe80a0_a a;
+    public TbsCertificate a;
     public byte[] c() { throw nsoftware.core.EngineStandIn.Fail(); }
     protected internal ipe80a0() { }
   }

@@ -7,9 +7,9 @@ using nsoftware.IPWorksEDI;
 
 namespace nsoftware.core {
   internal class ipe80aj : ipe80y {
-    public X_ipe80aj_a a;
-    public X_ipe80aj_b b;
-    public X_ipe80aj_c c;
+    public EnvelopedDataVersion a;
+    public RecipientInfoSet b;
+    public EncryptedContentInfo c;
     protected internal ipe80aj() { }
   }
 }

@@ -24,7 +24,7 @@ namespace nsoftware.core {
     public void b(byte[] a0, int a1, int a2) { throw nsoftware.core.EngineStandIn.Fail(); }
     public void c() { throw nsoftware.core.EngineStandIn.Fail(); }
     public byte c(int a0) { throw nsoftware.core.EngineStandIn.Fail(); }
-    public X_ipe80ak_c_ret c(byte[] a0) { throw nsoftware.core.EngineStandIn.Fail(); }
+    public ByteAppendChain c(byte[] a0) { throw nsoftware.core.EngineStandIn.Fail(); }
     public void c(byte[] a0, int a1, int a2) { throw nsoftware.core.EngineStandIn.Fail(); }
     public string d() { return _d; }
     public byte[] d(int a0) { throw nsoftware.core.EngineStandIn.Fail(); }

@@ -7,11 +7,11 @@ using nsoftware.IPWorksEDI;
 
 namespace nsoftware.core {
   internal class ipe80ce : ipe80y {
-    public X_ipe80ce_a a;
-    public X_ipe80ce_b b;
-    public X_ipe80ce_c c;
+    public SignedDataVersion a;
+    public DigestAlgorithmSet b;
+    public SignedContentInfo c;
     public ipe80kb d;
-    public X_ipe80ce_f f;
+    public SignerInfoSet f;
     protected internal ipe80ce() { }
   }
 }

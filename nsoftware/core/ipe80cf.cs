@@ -13,7 +13,7 @@ namespace nsoftware.core {
     internal string _a_string = "";
     public ipe80cf(string a0, string a1) { }
     public object a() { throw nsoftware.core.EngineStandIn.Fail(); }
-    public X_ipe80cf_b_ret b() { throw nsoftware.core.EngineStandIn.Fail(); }
+    public HeaderFieldName b() { throw nsoftware.core.EngineStandIn.Fail(); }
     public void b(string a0) { throw nsoftware.core.EngineStandIn.Fail(); }
     public void a(string a0) { _a_string = a0; }
     protected internal ipe80cf() { }

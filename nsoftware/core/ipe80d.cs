@@ -7,8 +7,8 @@ using nsoftware.IPWorksEDI;
 
 namespace nsoftware.core {
   internal class ipe80d : ipe80y {
-    public X_ipe80d_a a;
-    public X_ipe80d_b b;
+    public RsaModulus a;
+    public RsaPublicExponent b;
     protected internal ipe80d() { }
   }
 }

@@ -39,13 +39,13 @@ namespace nsoftware.core {
     public string h;
     public ipe80bw lb;
     public int m;
-    public X_ipe80d8_ns ns;
-    public X_ipe80d8_nt nt;
+    public ReadDelimiterSettings ns;
+    public FirewallSettings nt;
     public long n;
     public bool oa;
     public global::nsoftware.core.j2cs.ipe80h oj;
-    public X_ipe80d8_o_elem[] o;
-    public X_ipe80d8_s s;
+    public TransferProgress[] o;
+    public StringByteEncoder s;
     public new void Dispose() { base.Dispose(); }
     public string a9(string a0) { throw nsoftware.core.EngineStandIn.Fail(); }
     public void ah(string a0) { throw nsoftware.core.EngineStandIn.Fail(); }

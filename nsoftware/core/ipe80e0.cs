@@ -10,8 +10,8 @@ using nsoftware.IPWorksEDI;
 
 namespace nsoftware.core {
   internal class ipe80e0 : ipe80y {
-    public X_ipe80e0_a a;
-    public X_ipe80e0_b b;
+    public Pkcs7ContentType a;
+    public Pkcs7Content b;
     public byte[] c() { throw nsoftware.core.EngineStandIn.Fail(); }
     public void fn(ipe80is a0) { throw nsoftware.core.EngineStandIn.Fail(); }
     protected internal ipe80e0() { }

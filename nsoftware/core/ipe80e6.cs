@@ -7,12 +7,12 @@ using nsoftware.IPWorksEDI;
 
 namespace nsoftware.core {
   internal class ipe80e6 : ipe80y {
-    public X_ipe80e6_a a;
-    public X_ipe80e6_b b;
+    public SignerInfoVersion a;
+    public SignerIssuerAndSerialNumber b;
     public ipe80f1 c;
-    public X_ipe80e6_d d;
-    public X_ipe80e6_e e;
-    public X_ipe80e6_f f;
+    public AuthenticatedAttributes d;
+    public DigestEncryptionAlgorithm e;
+    public EncryptedDigest f;
     protected internal ipe80e6() { }
   }
 }

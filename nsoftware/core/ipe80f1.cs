@@ -7,7 +7,7 @@ using nsoftware.IPWorksEDI;
 
 namespace nsoftware.core {
   internal class ipe80f1 : ipe80y {
-    public X_ipe80f1_a a;
+    public DigestAlgorithmOid a;
     protected internal ipe80f1() { }
   }
 }

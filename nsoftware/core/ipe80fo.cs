@@ -10,8 +10,8 @@ using nsoftware.IPWorksEDI;
 
 namespace nsoftware.core {
   internal class ipe80fo : ipe80y {
-    public X_ipe80fo_a a;
-    public X_ipe80fo_b b;
+    public DigestInfoAlgorithm a;
+    public DigestInfoDigest b;
     public byte[] c() { throw nsoftware.core.EngineStandIn.Fail(); }
     protected internal ipe80fo() { }
   }

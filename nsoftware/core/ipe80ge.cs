@@ -11,7 +11,7 @@ using nsoftware.IPWorksEDI;
 namespace nsoftware.core {
   internal class ipe80ge : ipe80y {
     public void a(int a0) { throw nsoftware.core.EngineStandIn.Fail(); }
-    public X_ipe80ge_b b;
+    public Rc2CbcIv b;
     protected internal ipe80ge() { }
   }
 }

@@ -8,7 +8,7 @@ using nsoftware.IPWorksEDI;
 namespace nsoftware.core {
   internal class ipe80gl : ipe80y {
     public ipe80a0 a;
-    public X_ipe80gl_b b;
+    public ExtendedCertificate b;
     protected internal ipe80gl() { }
   }
 }

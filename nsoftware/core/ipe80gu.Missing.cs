@@ -30,7 +30,7 @@ namespace nsoftware.core {
     public string fromLabel;
     public string headerText;
     public string log;
-    public X_ipe80gu_mBodyFormatter mBodyFormatter;
+    public MessageBodyFormatter mBodyFormatter;
     public object messageBodyFormat;
     public string toLabel;
     public string versionLabel;

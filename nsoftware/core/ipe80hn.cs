@@ -15,7 +15,7 @@ namespace nsoftware.core {
     public byte[] c() { throw nsoftware.core.EngineStandIn.Fail(); }
     public void dn(ipe80db a0) { throw nsoftware.core.EngineStandIn.Fail(); }
     public byte[] d() { throw nsoftware.core.EngineStandIn.Fail(); }
-    public X_ipe80hn_e_ret e() { throw nsoftware.core.EngineStandIn.Fail(); }
+    public DhClientPublicValue e() { throw nsoftware.core.EngineStandIn.Fail(); }
     public void f() { throw nsoftware.core.EngineStandIn.Fail(); }
     protected internal ipe80hn() { }
   }

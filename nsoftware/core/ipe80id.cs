@@ -60,7 +60,7 @@ namespace nsoftware.core {
     public string ao;
     public object au;
     public ipe80fw aw;
-    public X_ipe80id_ax ax;
+    public OutgoingMdnMessage ax;
     public object b9;
     public global::nsoftware.core.j2cs.ipe80h j;
     public bool l;

@@ -10,9 +10,9 @@ using nsoftware.IPWorksEDI;
 
 namespace nsoftware.core {
   internal static unsafe class ipe80jz {
-    public static X_ipe80jz_abz abz;
-    public static X_ipe80jz_acc acc;
-    public static X_ipe80jz_acd acd;
+    public static CryptDestroyKeyFunction abz;
+    public static CryptGetUserKeyFunction acc;
+    public static CryptExportKeyFunction acd;
     public static System.IntPtr CertCreateCertificateContext(int a0, byte[] a1, int a2) { throw nsoftware.core.EngineStandIn.Fail(); }
     public static bool CertDeleteCertificateFromStore(ipe80b8* a0) { throw nsoftware.core.EngineStandIn.Fail(); }
     public static ipe80b8* CertDuplicateCertificateContext(ipe80b8* a0) { throw nsoftware.core.EngineStandIn.Fail(); }

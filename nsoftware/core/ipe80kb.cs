@@ -10,7 +10,7 @@ using nsoftware.IPWorksEDI;
 
 namespace nsoftware.core {
   internal class ipe80kb : ipe80y {
-    public X_ipe80kb_aet aet;
+    public CertificateChoiceList aet;
     public void a(ipe80gl a0) { throw nsoftware.core.EngineStandIn.Fail(); }
     public void a(bool a0) { throw nsoftware.core.EngineStandIn.Fail(); }
     protected internal ipe80kb() { }

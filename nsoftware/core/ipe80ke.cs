@@ -7,10 +7,10 @@ using nsoftware.IPWorksEDI;
 
 namespace nsoftware.core {
   internal class ipe80ke : ipe80y {
-    public X_ipe80ke_a a;
-    public X_ipe80ke_b b;
-    public X_ipe80ke_c c;
-    public X_ipe80ke_d d;
+    public RecipientInfoVersion a;
+    public RecipientIssuerAndSerialNumber b;
+    public KeyEncryptionAlgorithm c;
+    public EncryptedKey d;
     protected internal ipe80ke() { }
   }
 }

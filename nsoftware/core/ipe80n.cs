@@ -11,7 +11,7 @@ using nsoftware.IPWorksEDI;
 namespace nsoftware.core {
   internal class ipe80n {
     public ipe80n(string a0) { }
-    public X_ipe80n_ab ab;
+    public TestCaseReceiptEntries ab;
     public string ac;
     public string g;
     public bool j;
@@ -23,7 +23,7 @@ namespace nsoftware.core {
     public bool s;
     public System.Collections.ArrayList v;
     public System.Collections.ArrayList w;
-    public X_ipe80n_y y;
+    public TestCaseTransmissionEntries y;
     public long GetSize() { throw nsoftware.core.EngineStandIn.Fail(); }
     public bool h() { throw nsoftware.core.EngineStandIn.Fail(); }
     public double m() { throw nsoftware.core.EngineStandIn.Fail(); }

@@ -15,7 +15,7 @@ namespace nsoftware.core.j2cs {
     public void SetLength(int a0) { text.Length = a0; }
     public string Value() { return text.ToString(); }
     /// <summary>Appends text; the result allows chained appends.</summary>
-    public X_ipe80e_a_ret a(string a0) { text.Append(a0); return new X_ipe80e_a_ret(this); }
+    public TextAppendChain a(string a0) { text.Append(a0); return new TextAppendChain(this); }
     public string b() { return text.ToString(); }
     protected internal ipe80e() { }
   }
