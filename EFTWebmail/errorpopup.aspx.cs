@@ -10,6 +10,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
+using Caldavel.EFTAdhoc.Client;
 
 /// <summary>
 /// Popup page that picks a title and message for a failed send from the numeric "errorType"
@@ -45,65 +46,64 @@ public class ErrorPopup : System.Web.UI.Page, System.Web.SessionState.IRequiresS
             // A value that is not an integer, or is outside the Int32 range, goes to the else
             // branch and shows the fixed code 10009. It does not reach the default case.
             if (int.TryParse(Request.QueryString["errorType"], out errorType)) {
-                int tempVar = errorType;
-                switch (tempVar) {
+                switch (errorType) {
                     // The messages contain <b> tags, so Label.Text is assumed to render without
                     // HTML encoding. Only these constant strings are assigned, and query-string
                     // text never reaches these branches.
-                    case 1:
+                    case (int)EFTAdhoc.EFTAdhocValidationStatus.Error_FromIsEmpty:
                         errorMessage.Text = "The <b>From...</b> email address cannot be empty.";
                         errorTitle.Text = "Required Field";
                         break;
-                    case 2:
+                    case (int)EFTAdhoc.EFTAdhocValidationStatus.Error_ToIsEmpty:
                         errorMessage.Text = "The <b>To...</b> email address cannot be empty.";
                         errorTitle.Text = "Required Field";
                         break;
-                    case 3:
+                    case (int)EFTAdhoc.EFTAdhocValidationStatus.Error_FilesNull:
                         errorMessage.Text = "You must attach a file or select the <b>Allow Upload</b> button so the recipient may upload a file.";
                         errorTitle.Text = "Required Field";
                         break;
-                    case 4:
+                    case (int)EFTAdhoc.EFTAdhocValidationStatus.Error_ImageLogoPathEmpty:
                         errorMessage.Text = "The image logo for the notification email was not found.";
                         errorTitle.Text = "System Error";
                         break;
-                    case 5:
+                    case (int)EFTAdhoc.EFTAdhocValidationStatus.Error_FromIsInvalid:
                         errorMessage.Text = "The <b>From...</b> email address is invalid.";
                         errorTitle.Text = "Invalid Input";
                         break;
-                    case 6:
+                    case (int)EFTAdhoc.EFTAdhocValidationStatus.Error_ToIsInvalid:
                         errorMessage.Text = "The <b>To...</b> email address is invalid.";
                         errorTitle.Text = "Invalid Input";
                         break;
-                    case 7:
+                    case (int)EFTAdhoc.EFTAdhocValidationStatus.Error_CcIsInvalid:
                         errorMessage.Text = "The <b>Cc...</b> email address is invalid.";
                         errorTitle.Text = "Invalid Input";
                         break;
-                    case 8:
+                    case (int)EFTAdhoc.EFTAdhocValidationStatus.Error_BccIsInvalid:
                         errorMessage.Text = "The <b>Bcc...</b> email address is invalid.";
                         errorTitle.Text = "Invalid Input";
                         break;
-                    case 9:
+                    case (int)EFTAdhoc.EFTAdhocValidationStatus.Error_FromContainsRestrictedDomains:
                         errorMessage.Text = "The <b>From...</b> email address is invalid due to security restrictions.  Please enter an alternate email address.";
                         errorTitle.Text = "Invalid Input";
                         break;
-                    case 10:
+                    case (int)EFTAdhoc.EFTAdhocValidationStatus.Error_ToContainsRestrictedDomains:
                         errorMessage.Text = "The system found an invalid <b>To...</b> email address due to security restrictions.  Please enter an alternate email address.";
                         errorTitle.Text = "Invalid Input";
                         break;
-                    case 11:
+                    case (int)EFTAdhoc.EFTAdhocValidationStatus.Error_CcContainsRestrictedDomains:
                         errorMessage.Text = "The system found an invalid <b>Cc...</b> email address due to security restrictions.  Please enter an alternate email address.";
                         errorTitle.Text = "Invalid Input";
                         break;
-                    case 12:
+                    case (int)EFTAdhoc.EFTAdhocValidationStatus.Error_BccContainsRestrictedDomains:
                         errorMessage.Text = "The system found an invalid <b>Bcc...</b> email address due to security restrictions.  Please enter an alternate email address.";
                         errorTitle.Text = "Invalid Input";
                         break;
                     // Codes 13 and 14 report a full drive but still use the "Invalid Input" title.
-                    case 13:
+                    case (int)EFTAdhoc.EFTAdhocValidationStatus.Error_NotEnoughSpaceonTemp:
                         errorMessage.Text = "The system cannot delivery file(s) because the drive where the Temporary Directory resides is full.  Please notify to your System Administrator.";
                         errorTitle.Text = "Invalid Input";
                         break;
-                    case 14:
+                    case (int)EFTAdhoc.EFTAdhocValidationStatus.Error_NotEnoughSpaceonFileServer:
                         errorMessage.Text = "The system cannot delivery file(s) because the drive where EFT Server resides is full.  Please notify to your System Administrator.";
                         errorTitle.Text = "Invalid Input";
                         break;
