@@ -16,8 +16,7 @@ namespace Caldavel.EFTAdhoc.Common
     {
         public static string escapeDatabaseString(string strInput)
         {
-            string strOutput = strInput;
-            return strOutput.Replace("'", "''");
+            return strInput.Replace("'", "''");
         }
 
         public static bool TryReadFileContents(string FullPath, ref string strContents, ref string ErrInfo)
@@ -173,11 +172,10 @@ namespace Caldavel.EFTAdhoc.Common
             string rndPasswdRet = null;
             string CHR1 = null;
             string CHR2 = null;
-            string CHR3 = null;
             int CHR1_Length = 0;
-            int CHR3_Length = 0;
+            int CHR2_Length = 0;
             char MyChar;
-            string MyTempString = null;
+            string MyPassword = null;
             try
             {
                 CHR1 = "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
@@ -187,25 +185,25 @@ namespace Caldavel.EFTAdhoc.Common
                     CHR2 = CHR2 + "-_!&*";
                 }
                 CHR1_Length = CHR1.Length;
-                CHR3_Length = CHR2.Length;
+                CHR2_Length = CHR2.Length;
                 RandomNumberGenerator randNumber = RandomNumberGenerator.Create();
-                MyTempString = CHR1[Convert.ToInt32(Math.Floor(NextRandomDouble(randNumber) * CHR1_Length))].ToString();
+                MyPassword = CHR1[Convert.ToInt32(Math.Floor(NextRandomDouble(randNumber) * CHR1_Length))].ToString();
                 //Loop until our password is finished        
-                while (MyTempString.Length != intPassLength)
+                while (MyPassword.Length != intPassLength)
                 {
                     if (Math.Floor(NextRandomDouble(randNumber) * int.MaxValue * 10d) > 8d)
                     {
                         //Get a randon char from numbers        
-                        MyChar = CHR2[Convert.ToInt32(Math.Floor(NextRandomDouble(randNumber) * CHR3_Length))];
+                        MyChar = CHR2[Convert.ToInt32(Math.Floor(NextRandomDouble(randNumber) * CHR2_Length))];
                     }
                     else
                     {
                         //Get a random char from letters        
                         MyChar = CHR1[Convert.ToInt32(Math.Floor(NextRandomDouble(randNumber) * CHR1_Length))];
                     }
-                    MyTempString = MyTempString + MyChar;
+                    MyPassword = MyPassword + MyChar;
                 }
-                rndPasswdRet = MyTempString;
+                rndPasswdRet = MyPassword;
             }
             catch
             {
@@ -220,7 +218,7 @@ namespace Caldavel.EFTAdhoc.Common
         public static string rndPasswd(int intPassLength, int nMinUpper, int nMinLower, int nMinNumber, int nMinSpecial, bool bIsPassword)
         {
             string sUpper, sLower, sNumber, sSpecial;            
-            int nPosEnd1, nPosEnd2, nPosEnd3;
+            int nUpperLength, nLowerLength, nNumberLength;
 
             string sPassword = "";
 
@@ -244,26 +242,26 @@ namespace Caldavel.EFTAdhoc.Common
             if (nMinUpper > 0)
             {
                 sSource += sUpper;
-                nPosEnd1 = sUpper.Length;
+                nUpperLength = sUpper.Length;
             }
             else
-                nPosEnd1 = 0;
+                nUpperLength = 0;
 
             if (nMinLower > 0)
             {
                 sSource += sLower;
-                nPosEnd2 = sLower.Length;
+                nLowerLength = sLower.Length;
             }
             else
-                nPosEnd2 = 0;
+                nLowerLength = 0;
 
             if (nMinNumber > 0)
             {
                 sSource += sNumber;
-                nPosEnd3 = sNumber.Length;
+                nNumberLength = sNumber.Length;
             }
             else
-                nPosEnd3 = 0;
+                nNumberLength = 0;
 
             if (nMinSpecial > 0)
             {
@@ -272,47 +270,47 @@ namespace Caldavel.EFTAdhoc.Common
 
             int nLength = sSource.Length;
 
-            int nPosEnd;
+            int nLowerEnd;
             
-            nPosEnd = nPosEnd1 + nPosEnd2;
-            int nPosEnd5;
+            nLowerEnd = nUpperLength + nLowerLength;
+            int nNumberEnd;
 
 
-            nPosEnd5 = nPosEnd + nPosEnd3;
+            nNumberEnd = nLowerEnd + nNumberLength;
             
-            int Temp2 = -1;
-            int Temp1 = -1;
+            int nLastAcceptedIndex = -1;
+            int nCandidateIndex = -1;
 
             RandomNumberGenerator rand = RandomNumberGenerator.Create();
 
             while (sPassword.Length < intPassLength)
             {
-                Temp1 = Temp2;
+                nCandidateIndex = nLastAcceptedIndex;
                                                 
-                while (Temp1 == Temp2)
+                while (nCandidateIndex == nLastAcceptedIndex)
                 {
-                    Temp1 = (int)(NextRandomDouble(rand) * nLength);
+                    nCandidateIndex = (int)(NextRandomDouble(rand) * nLength);
                 }
 
                 bool bAccept = false;
 
                 //Ensure upper case
-                if (nMinUpper > 0 && (Temp1 < nPosEnd1))
+                if (nMinUpper > 0 && (nCandidateIndex < nUpperLength))
                 {
                     bAccept = true;
                     nMinUpper--;
                 }
-                else if (nMinLower > 0 && Temp1 >= nPosEnd1 && Temp1 < nPosEnd)
+                else if (nMinLower > 0 && nCandidateIndex >= nUpperLength && nCandidateIndex < nLowerEnd)
                 {
                     bAccept = true;
                     nMinLower--;
                 }
-                else if (nMinNumber > 0 && Temp1 >= nPosEnd && Temp1 < nPosEnd5)
+                else if (nMinNumber > 0 && nCandidateIndex >= nLowerEnd && nCandidateIndex < nNumberEnd)
                 {
                     bAccept = true;
                     nMinNumber--;
                 }
-                else if (nMinSpecial > 0 && (Temp1 >= nPosEnd5))
+                else if (nMinSpecial > 0 && (nCandidateIndex >= nNumberEnd))
                 {
                     bAccept = true;
                     nMinSpecial--;
@@ -324,9 +322,9 @@ namespace Caldavel.EFTAdhoc.Common
 
                 if (bAccept)
                 {
-                    char chKeep = sSource[Temp1];
+                    char chKeep = sSource[nCandidateIndex];
                     sPassword += chKeep;
-                    Temp2 = Temp1;
+                    nLastAcceptedIndex = nCandidateIndex;
                 }
 
             }
@@ -393,13 +391,13 @@ namespace Caldavel.EFTAdhoc.Common
         public static string InsertValueToFullName(string FName, string sParam, string NewValue)
         {
             int iCutPos = FName.IndexOf(sParam);
-            string strTemp, strResult;
+            string strPrefix, strResult;
             if (iCutPos > -1)
             {
                 iCutPos += sParam.Length;
                 int iLength = FName.Substring(iCutPos).IndexOf(")");
-                strTemp = FName.Substring(0, iCutPos);
-                strResult = strTemp + NewValue + FName.Substring(iLength + strTemp.Length);
+                strPrefix = FName.Substring(0, iCutPos);
+                strResult = strPrefix + NewValue + FName.Substring(iLength + strPrefix.Length);
             }
             else
             {
@@ -415,10 +413,10 @@ namespace Caldavel.EFTAdhoc.Common
 
             RegexOptions Opti = RegexOptions.IgnoreCase;
 
-            IDictionaryEnumerator Enumerator = (IDictionaryEnumerator)KeyTable.GetEnumerator();
+            IDictionaryEnumerator Enumerator = KeyTable.GetEnumerator();
             while (Enumerator.MoveNext())
             {
-                string KeyString = (string)Enumerator.Key.ToString();
+                string KeyString = Enumerator.Key.ToString();
                 Regex RE = new Regex(KeyString, Opti);
                 Result = RE.Replace(Result, Enumerator.Value.ToString());
             }
