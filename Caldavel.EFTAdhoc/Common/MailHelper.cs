@@ -231,15 +231,15 @@ namespace Caldavel.EFTAdhoc.Common
         public string GetMailContentFromTemplate(string sTemplateFileName)
         {
             string strTmpBuffer = "";
-            string strTemplateTmp = "";
-            strTemplateTmp = HttpContext.Current.Server.MapPath("~/Templates") + "/" + sTemplateFileName;
+            string strTemplatePath = "";
+            strTemplatePath = HttpContext.Current.Server.MapPath("~/Templates") + "/" + sTemplateFileName;
 
-            if (File.Exists(Convert.ToString(strTemplateTmp)) == true)
+            if (File.Exists(strTemplatePath) == true)
             {
                 string ErrInfo = "";
-                if (GlobalFunction.TryReadFileContents(Convert.ToString(strTemplateTmp), ref strTmpBuffer, ref ErrInfo) == false)
+                if (GlobalFunction.TryReadFileContents(strTemplatePath, ref strTmpBuffer, ref ErrInfo) == false)
                 {
-                    Trace.TraceInformation(String.Format("Reading Error in the File {0}, ErrorMessage: {1} ", strTemplateTmp, ErrInfo), LogLevelTypes.Error);
+                    Trace.TraceInformation(String.Format("Reading Error in the File {0}, ErrorMessage: {1} ", strTemplatePath, ErrInfo), LogLevelTypes.Error);
                 }
                 else
                 {
@@ -251,22 +251,22 @@ namespace Caldavel.EFTAdhoc.Common
                 if (!string.IsNullOrEmpty(sTemplateFileName))
                 {
                     //Log error (File does not exist)
-                    Trace.TraceInformation(String.Format("File {0} not found, The system will use the default email Templates", strTemplateTmp), LogLevelTypes.Error);
+                    Trace.TraceInformation(String.Format("File {0} not found, The system will use the default email Templates", strTemplatePath), LogLevelTypes.Error);
                 }
 
-                if (Convert.ToString(sTemplateFileName) == MailContent.UsernameMessageTemplate)
+                if (sTemplateFileName == MailContent.UsernameMessageTemplate)
                 {
                     strTmpBuffer = GetDefaultMailContent(EmailNotificationTemplateTypes.UsernameMessageTemplate);
                 }
-                if (Convert.ToString(sTemplateFileName) == MailContent.PasswordMessageTemplate)
+                if (sTemplateFileName == MailContent.PasswordMessageTemplate)
                 {
                     strTmpBuffer = GetDefaultMailContent(EmailNotificationTemplateTypes.PasswordMessageTemplate);
                 }
-                if (Convert.ToString(sTemplateFileName) == MailContent.UsernamePasswordTemplate)
+                if (sTemplateFileName == MailContent.UsernamePasswordTemplate)
                 {
                     strTmpBuffer = GetDefaultMailContent(EmailNotificationTemplateTypes.UsernamePasswordTemplate);
                 }
-                if (Convert.ToString(sTemplateFileName) == MailContent.SingleClickAuthMessageTemplate)
+                if (sTemplateFileName == MailContent.SingleClickAuthMessageTemplate)
                 {
                     strTmpBuffer = GetDefaultMailContent(EmailNotificationTemplateTypes.SingleClickAuthMessageTemplate);
                 }
@@ -279,29 +279,29 @@ namespace Caldavel.EFTAdhoc.Common
 
         public void SendMessageAsync(String p_From, String p_to, String p_cc, String p_bcc, String p_subject, String p_message, bool p_SendmeCopy, bool SavetoDisk)
         {
-            string[] tmpresult = new string[8];
-            tmpresult[0] = p_From;
-            tmpresult[1] = p_to;
-            tmpresult[2] = p_cc;
-            tmpresult[3] = p_bcc;
-            tmpresult[4] = p_subject;
-            tmpresult[5] = p_message;
-            tmpresult[6] = p_SendmeCopy.ToString();
-            tmpresult[7] = SavetoDisk.ToString();
-            WaitCallback SendMailBW_Tmp = new WaitCallback(SendMailBW_DoWork);
-            ThreadPool.QueueUserWorkItem(SendMailBW_Tmp, tmpresult);
+            string[] messageArgs = new string[8];
+            messageArgs[0] = p_From;
+            messageArgs[1] = p_to;
+            messageArgs[2] = p_cc;
+            messageArgs[3] = p_bcc;
+            messageArgs[4] = p_subject;
+            messageArgs[5] = p_message;
+            messageArgs[6] = p_SendmeCopy.ToString();
+            messageArgs[7] = SavetoDisk.ToString();
+            WaitCallback sendMailCallback = new WaitCallback(SendMailBW_DoWork);
+            ThreadPool.QueueUserWorkItem(sendMailCallback, messageArgs);
         }
 
 
         //Background worker to send emails
         private void SendMailBW_DoWork(object arg)
         {
-            string[] tmpresult = (string[])arg;
+            string[] messageArgs = (string[])arg;
             //Sleep some seconds to allow send the account info first
             Thread.Sleep(Adhoc.PasswordEmailOffset * 1000);
             try
             {
-                SendMessage(tmpresult[0], tmpresult[1], tmpresult[2], tmpresult[3], tmpresult[4], tmpresult[5], Boolean.Parse(tmpresult[6]), Boolean.Parse(tmpresult[7]));
+                SendMessage(messageArgs[0], messageArgs[1], messageArgs[2], messageArgs[3], messageArgs[4], messageArgs[5], Boolean.Parse(messageArgs[6]), Boolean.Parse(messageArgs[7]));
             }
             catch (Exception ex)
             {
