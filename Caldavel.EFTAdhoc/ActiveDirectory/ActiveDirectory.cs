@@ -175,9 +175,7 @@ namespace Caldavel.EFTAdhoc.ActiveDirectory
             {
                 if (m_DomainName == provider.Name)
                 {
-                    MembershipProvider prov = provider;
-
-                    prov.ValidateUser(this.m_sDomainAdminUser, this.m_sDomainAdminPass);
+                    provider.ValidateUser(this.m_sDomainAdminUser, this.m_sDomainAdminPass);
                 }
             }
 
@@ -267,9 +265,7 @@ namespace Caldavel.EFTAdhoc.ActiveDirectory
 
         public List<string> GetUserProperties(string loginName, String Property)
         {
-            GenericIdentity gi = new GenericIdentity(loginName);
-            IIdentity i = gi;
-            return GetUserProperties(i, Property);
+            return GetUserProperties(new GenericIdentity(loginName), Property);
         }
 
         /// <summary>
@@ -279,10 +275,9 @@ namespace Caldavel.EFTAdhoc.ActiveDirectory
         {
             if (UserIdentity.Name != "")
             {
-                string UserName = RemoveDomainFromUsername(UserIdentity.Name);
                 List<string> arrayStrings = GetUserProperties(UserIdentity, Property);
                 if (arrayStrings.Count > 0)
-                    return arrayStrings[0].ToString();
+                    return arrayStrings[0];
                 else
                     return "";
             }
@@ -292,9 +287,7 @@ namespace Caldavel.EFTAdhoc.ActiveDirectory
 
         public String GetUserProperty(string loginName, String Property)
         {
-            GenericIdentity gi = new GenericIdentity(loginName);
-            IIdentity i = gi;
-            return GetUserProperty(i, Property);
+            return GetUserProperty(new GenericIdentity(loginName), Property);
         }
 
         [Obsolete("This is an obsolete function use GetUserProperty(string strLoggedInUser, string Property) insted.")]
@@ -313,7 +306,7 @@ namespace Caldavel.EFTAdhoc.ActiveDirectory
             groupName = groupName.Trim();
             strLoggedInUser = strLoggedInUser.Trim();
             strLoggedInUser = RemoveDomainFromUsername(strLoggedInUser);
-            List<string> memberOf = new List<string>();
+            List<string> memberOf;
 
             GlobalFunction.Log("START -> IsUserMemberOfGroup from AD", LogLevelTypes.Events);
             GlobalFunction.Log("    [" + strLoggedInUser + "] User logged in ", LogLevelTypes.Info);

@@ -59,8 +59,7 @@ namespace Caldavel.EFTAdhoc.ActiveDirectory
         /// </summary>
         public string GetUserEmail(string strLoggedInUser)
         {
-            MembershipUser TempUser = GetUser(strLoggedInUser, true);
-            return (TempUser.Email);
+            return (GetUser(strLoggedInUser, true).Email);
         }
 
         #region MembershipProvider Members

@@ -257,8 +257,7 @@ namespace Caldavel.EFTAdhoc.Client
         /// </summary>
         public static bool CompareMasks(string permissionMask, string permissionMask2, PermissionOperatorTypes PermissionOperator)
         {
-            bool returnValue = false;
-            return returnValue;
+            return false;
         }
 
         /// <summary>
@@ -267,9 +266,7 @@ namespace Caldavel.EFTAdhoc.Client
         /// </summary>
         public static bool isOn(ref string mask, PermissionsTypes permission)
         {
-            bool  isTrue = false;
-            isTrue = mask[(int)permission] == '1';
-            return isTrue;
+            return mask[(int)permission] == '1';
         }
 
         /// <summary>

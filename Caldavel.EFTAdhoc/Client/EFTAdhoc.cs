@@ -168,7 +168,6 @@ namespace Caldavel.EFTAdhoc.Client
 
                 // Read the uploaded file/s      
                 Guid guid;
-                guid = new Guid();
                 if (HTTPFilesToSend != null && HTTPFilesToSend.Count > 0)
                 {
                     foreach (string Strkey in HTTPFilesToSend.AllKeys)
@@ -278,11 +277,9 @@ namespace Caldavel.EFTAdhoc.Client
             GlobalFunction.Log("SYSTEM: START -> EFTAdhoc.Send", LogLevelTypes.None);
 
             EFTUSERINFO userInfo = new EFTUSERINFO();
-            EFTSERVERINFO serverInfo = new EFTSERVERINFO();
-
             // The connection is made outside the try. If it fails, the finally block does not run
             // against null COM objects.
-            serverInfo = connectToEFTServer();
+            EFTSERVERINFO serverInfo = connectToEFTServer();
             
             try
             {
@@ -410,8 +407,8 @@ namespace Caldavel.EFTAdhoc.Client
                 #region ADD_MAIL_VALUES
                 // Seeding with the tick count gives each send a different EID in the range 0 to
                 // 999.
-                Random ra = new Random(Environment.TickCount);
-                mailhlp.MailValues.Add(@"\%EID\%", ra.Next(0, 1000));
+                Random random = new Random(Environment.TickCount);
+                mailhlp.MailValues.Add(@"\%EID\%", random.Next(0, 1000));
                 mailhlp.MailValues.Add(@"\%URL\%", Configuration.MailContent.URLPattern);
                 // The single-click link carries "user:password" in Base64 as the wtcQID query
                 // value.
@@ -878,14 +875,14 @@ namespace Caldavel.EFTAdhoc.Client
             string TargetFileNameNoExtension = System.IO.Path.GetFileNameWithoutExtension(TargetFileName);
 
   
-            foreach (KeyValuePair<String, FileInfo> tmpFile in List)
+            foreach (KeyValuePair<String, FileInfo> entry in List)
             {
                 // The match is a substring test, not an equality test. A key such as "ba.txt" also
                 // counts toward the "a.txt" counter.
-                if (tmpFile.Key.Contains(TargetFileName))
+                if (entry.Key.Contains(TargetFileName))
                 {
                     i = i + 1;
-                    if (tmpFile.Key.Equals(FullName))
+                    if (entry.Key.Equals(FullName))
                     {
                         if (i > 1)
                             return TargetFileNameNoExtension + "[" + (i-1).ToString() + "]" + extension;
@@ -975,7 +972,7 @@ namespace Caldavel.EFTAdhoc.Client
                     // This maps the virtual home directory to a disk path on the server, so SaveAs
                     // can write into it directly.
                     string strUploadFolderPhis = serverInfo.oSite.GetPhysicalPath(strUserHomeDir);
-                    string tmpFileName = "";
+                    string strTargetFileName = "";
                     bool fail = false;
 
                     if (!strUploadFolderPhis.EndsWith(@"\"))
@@ -993,20 +990,20 @@ namespace Caldavel.EFTAdhoc.Client
 
                                 // Names already in the folder get a "[n]" suffix, so no existing
                                 // file is overwritten.
-                                tmpFileName = GetFileName(HTTPFilesToSend[Strkey].FileName, strUploadFolderPhis);
+                                strTargetFileName = GetFileName(HTTPFilesToSend[Strkey].FileName, strUploadFolderPhis);
 
 
                                 // The limit here is MAX_FILENAME_LENGTH + 10, so a 240-character
                                 // folder leaves ten characters for the name, including any "[n]"
                                 // suffix from GetFileName.
-                                if (((strUploadFolderPhis + tmpFileName).Length <= (MAX_FILENAME_LENGTH + 10)))
+                                if (((strUploadFolderPhis + strTargetFileName).Length <= (MAX_FILENAME_LENGTH + 10)))
                                 {
 
-                                     GlobalFunction.Log(String.Format("   Moving '{0}' file to EFT server {1} using File copy ...", (strUploadFolderPhis + tmpFileName), Configuration.Adhoc.UploadEFTServer), LogLevelTypes.Verbose);
+                                     GlobalFunction.Log(String.Format("   Moving '{0}' file to EFT server {1} using File copy ...", (strUploadFolderPhis + strTargetFileName), Configuration.Adhoc.UploadEFTServer), LogLevelTypes.Verbose);
                               
                                      try
                                      {
-                                         HTTPFilesToSend[Strkey].SaveAs(strUploadFolderPhis + tmpFileName);
+                                         HTTPFilesToSend[Strkey].SaveAs(strUploadFolderPhis + strTargetFileName);
                                      }
                                      catch (Exception Ex)
                                      {
@@ -1017,13 +1014,13 @@ namespace Caldavel.EFTAdhoc.Client
 
                                      // Files are recorded only after a successful save, so
                                      // rollback and auditing cover only files that were written.
-                                     m_arLocalTemporaryUploadedFiles.Add(tmpFileName, new FileInfo(strUploadFolderPhis + tmpFileName));
-                                     GlobalFunction.Log(String.Format("   File '{0}' successfully moved. ", (strUploadFolderPhis + tmpFileName)), LogLevelTypes.Info);
+                                     m_arLocalTemporaryUploadedFiles.Add(strTargetFileName, new FileInfo(strUploadFolderPhis + strTargetFileName));
+                                     GlobalFunction.Log(String.Format("   File '{0}' successfully moved. ", (strUploadFolderPhis + strTargetFileName)), LogLevelTypes.Info);
                                 }
                                 else
                                 {
                                     GlobalFunction.Log(String.Format("   Files cannot be delivery due to the Path '{0}' because the Fullname is greater than {1} characters. Please change the SAT User Setting phisycal path changing the SAT UserSetting Path on EFT Server to use a shorter path. ",
-                                        (strUploadFolderPhis + tmpFileName),
+                                        (strUploadFolderPhis + strTargetFileName),
                                         MAX_FILENAME_LENGTH + 10),
                                         LogLevelTypes.Error);
                                     fail = true;
@@ -1074,9 +1071,9 @@ namespace Caldavel.EFTAdhoc.Client
                     }
 
 
-                    foreach (KeyValuePair<String, FileInfo> Strkey in m_arLocalTemporaryUploadedFiles)
+                    foreach (KeyValuePair<String, FileInfo> temporaryFile in m_arLocalTemporaryUploadedFiles)
                     {
-                        if (Strkey.Value.Length > 0)
+                        if (temporaryFile.Value.Length > 0)
                         {
                             // A new engine is created for each file and released after that file,
                             // so no engine state carries from one upload to the next.
@@ -1089,22 +1086,22 @@ namespace Caldavel.EFTAdhoc.Client
 
                             CLIENTFTPCOMLIBLib.ProtocolEnum ftpProtocol = GetProtocol();
 
-                            GlobalFunction.Log(String.Format("   Uploading '{0}' file to EFT server {1} on port {2} using {3} ...", Strkey.Value.FullName, Configuration.Adhoc.UploadEFTServer, Configuration.Adhoc.UploadPort, System.Enum.GetName(typeof(CLIENTFTPCOMLIBLib.ProtocolEnum), ftpProtocol)), LogLevelTypes.Verbose);
+                            GlobalFunction.Log(String.Format("   Uploading '{0}' file to EFT server {1} on port {2} using {3} ...", temporaryFile.Value.FullName, Configuration.Adhoc.UploadEFTServer, Configuration.Adhoc.UploadPort, System.Enum.GetName(typeof(CLIENTFTPCOMLIBLib.ProtocolEnum), ftpProtocol)), LogLevelTypes.Verbose);
 
                             // The remote name comes from the list order, so two posted files with
                             // the same bare name do not overwrite each other on the server.
-                            ftpd.Upload(Strkey.Value.FullName, ftpProtocol, userinfo.strUserName, userinfo.strPassword, Configuration.Adhoc.UploadEFTServer, Configuration.Adhoc.UploadPort, GetFileName(Strkey.Key, m_arLocalTemporaryUploadedFiles));
+                            ftpd.Upload(temporaryFile.Value.FullName, ftpProtocol, userinfo.strUserName, userinfo.strPassword, Configuration.Adhoc.UploadEFTServer, Configuration.Adhoc.UploadPort, GetFileName(temporaryFile.Key, m_arLocalTemporaryUploadedFiles));
 
-                            GlobalFunction.Log(String.Format("   File '{0}' successfully uploaded. ", Path.GetFileName(Strkey.Key)), LogLevelTypes.Info);
+                            GlobalFunction.Log(String.Format("   File '{0}' successfully uploaded. ", Path.GetFileName(temporaryFile.Key)), LogLevelTypes.Info);
 
                             // delete the original file that was saved locally...so will have a clean temporary directory
                             try
                             {
-                                GlobalFunction.Log(String.Format("   Deleting '{0}' Temporary File on SAT... ", Strkey.Value.FullName), LogLevelTypes.Verbose);
+                                GlobalFunction.Log(String.Format("   Deleting '{0}' Temporary File on SAT... ", temporaryFile.Value.FullName), LogLevelTypes.Verbose);
                                 // The local copy is deleted right after its upload, so the temp
                                 // folder holds only files that are still pending.
-                                File.Delete(Strkey.Value.FullName);
-                                GlobalFunction.Log(String.Format("   Temporary file '{0}' deleted. ", Strkey.Value.FullName), LogLevelTypes.Info);
+                                File.Delete(temporaryFile.Value.FullName);
+                                GlobalFunction.Log(String.Format("   Temporary file '{0}' deleted. ", temporaryFile.Value.FullName), LogLevelTypes.Info);
                             }
                             catch (UnauthorizedAccessException ueEx)
                             {
@@ -1379,9 +1376,7 @@ namespace Caldavel.EFTAdhoc.Client
             try
             {
                 GlobalFunction.Log(String.Format("  Testing connection with EFT Server..."), LogLevelTypes.Events);
-                EFTSERVERINFO serverInfo = new EFTSERVERINFO();
-
-                serverInfo = connectToEFTServer();
+                EFTSERVERINFO serverInfo = connectToEFTServer();
                 GlobalFunction.Log(String.Format("      Retrieving settings level..."), LogLevelTypes.Verbose);
                 SFTPCOMINTERFACELib.ICIClientSettings COMClientSetting = null;
 
@@ -1427,8 +1422,7 @@ namespace Caldavel.EFTAdhoc.Client
             try
             {
                 GlobalFunction.Log(String.Format("  Getting Users from EFT Server..."), LogLevelTypes.Events);
-                EFTSERVERINFO serverInfo = new EFTSERVERINFO();
-                serverInfo = connectToEFTServer();
+                EFTSERVERINFO serverInfo = connectToEFTServer();
                 EFTUSERINFO user;
                 Array settingsLevels, users;
                 //get all the settings level from the Site
@@ -1514,9 +1508,7 @@ namespace Caldavel.EFTAdhoc.Client
                 try
                 {                   
                     // audit the transaction...
-                    Guid guid;
-                    guid = new Guid();
-                    guid = Guid.NewGuid();
+                    Guid guid = Guid.NewGuid();
 
                     // have to make it upppercase for the parameters to be correct as required by EFT SOM
                     string strguid = guid.ToString().ToUpper();
