@@ -12,7 +12,7 @@ public partial class AddressBookUsers
         // of the list.
         if (Request.QueryString["insertInto"] != null)
         {
-            string insertInto = Request.QueryString["insertInto"].ToString();
+            string insertInto = Request.QueryString["insertInto"];
             // If the browser does not accept cookies, nothing is bound and no message is shown.
             if (Request.Browser.Cookies)
             {
@@ -25,7 +25,7 @@ public partial class AddressBookUsers
                         // Semicolons and commas both count as separators. For example, "b;a,,c"
                         // becomes "b,a,c".
                         toList = toList.Replace(";", ",");
-                        // One pass collapses pairs only, so ",,," leaves an empty entry; line 109
+                        // One pass collapses pairs only, so ",,," leaves an empty entry; the loop below
                         // drops such entries.
                         toList = toList.Replace(",,", ",");
 

@@ -53,33 +53,32 @@ public class wuc_EFTEmailTextBox : System.Web.UI.UserControl
         {
             // Unlike the TextChanged handler, this setter does not replace ';' first, so only ','
             // separates addresses.
-            var values = value;
-            var emails = values.Split(new[] { ',' });
-            var t = "";
-            var d = "";
+            var emails = value.Split(new[] { ',' });
+            var addressList = "";
+            var displayText = "";
             foreach (var email in emails)
             {
                 if (Caldavel.EFTAdhoc.Common.GlobalFunction.IsEmail(email))
                 {
-                    t += email + ",";
-                    d += this.convertEmailtoName(email) + ",";
+                    addressList += email + ",";
+                    displayText += this.convertEmailtoName(email) + ",";
                 }
                 else
                 {
-                    t += this.convertNametoEmail(email) + ",";
-                    d += this.convertNametoEmail(email) + ",";
+                    addressList += this.convertNametoEmail(email) + ",";
+                    displayText += this.convertNametoEmail(email) + ",";
                 }
             }
-            if (t.EndsWith(","))
+            if (addressList.EndsWith(","))
             {
-                t = t.Substring(0, t.Length - 1);
+                addressList = addressList.Substring(0, addressList.Length - 1);
             }
-            if (d.EndsWith(","))
+            if (displayText.EndsWith(","))
             {
-                d = d.Substring(0, d.Length - 1);
+                displayText = displayText.Substring(0, displayText.Length - 1);
             }
-            ViewState["EmailValues"] = t;
-            this.emailTextBox.Text = d;
+            ViewState["EmailValues"] = addressList;
+            this.emailTextBox.Text = displayText;
         }
     }
     
@@ -137,37 +136,36 @@ public class wuc_EFTEmailTextBox : System.Web.UI.UserControl
         // ';' is turned into ',' first so both separators split the same way.
         this.emailTextBox.Text = this.emailTextBox.Text.Replace(";", ",");
 
-        var values = this.emailTextBox.Text;
-        var emails = values.Split(new[] { ',' });
+        var emails = this.emailTextBox.Text.Split(new[] { ',' });
   
-        var t = "";
-        var d = "";
+        var addressList = "";
+        var displayText = "";
         foreach (var email in emails)
         {
             if (Caldavel.EFTAdhoc.Common.GlobalFunction.IsEmail(email))
             {
-                t += email + ",";
-                d += this.convertEmailtoName(email) + ",";
+                addressList += email + ",";
+                displayText += this.convertEmailtoName(email) + ",";
             }
             else
             {
                 // checkName runs before convertNametoEmail because the latter only matches text
                 // that contains a user's full name.
-                d += this.checkName(email) + ",";
-                t += this.convertNametoEmail(this.checkName(email)) + ",";
+                displayText += this.checkName(email) + ",";
+                addressList += this.convertNametoEmail(this.checkName(email)) + ",";
             }
         }
-        if (t.EndsWith(","))
+        if (addressList.EndsWith(","))
         {
-            t = t.Substring(0, t.Length - 1);
+            addressList = addressList.Substring(0, addressList.Length - 1);
         }
-        if (d.EndsWith(","))
+        if (displayText.EndsWith(","))
         {
-            d = d.Substring(0, d.Length - 1);
+            displayText = displayText.Substring(0, displayText.Length - 1);
         }
         
-        ViewState["EmailValues"] = t;
-        emailTextBox.Text = d;
+        ViewState["EmailValues"] = addressList;
+        emailTextBox.Text = displayText;
         // Listeners are told only after view state and display text are both updated.
         OnTextChanged(EventArgs.Empty);
     }

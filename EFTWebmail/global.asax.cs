@@ -120,7 +120,7 @@ namespace EFTWebmail
             }
             else
             {
-                var shutDownMessage_temp = (string)runtime.GetType().InvokeMember(
+                var runtimeShutDownMessage = (string)runtime.GetType().InvokeMember(
                    "_shutDownMessage",
                    System.Reflection.BindingFlags.NonPublic
                    | System.Reflection.BindingFlags.Instance
@@ -135,7 +135,7 @@ namespace EFTWebmail
                     null, runtime, null);
 
                 shutDownMessage = String.Format("\nApplication_Start() has been called\n_shutDownMessage={0}\r\n\r\n_shutDownStack={1}\n",
-                    shutDownMessage_temp,
+                    runtimeShutDownMessage,
                     shutDownStack);
             }
 
@@ -170,7 +170,7 @@ namespace EFTWebmail
             }
             else
             {
-                var shutDownMessage_temp = (string)runtime.GetType().InvokeMember(
+                var runtimeShutDownMessage = (string)runtime.GetType().InvokeMember(
                    "_shutDownMessage",
                    System.Reflection.BindingFlags.NonPublic
                    | System.Reflection.BindingFlags.Instance
@@ -185,7 +185,7 @@ namespace EFTWebmail
                     null, runtime, null);
 
                 shutDownMessage = String.Format("\nApplication_End() has been called\n_shutDownMessage={0}\r\n\r\n_shutDownStack={1}\n",
-                    shutDownMessage_temp,
+                    runtimeShutDownMessage,
                     shutDownStack);
             }
 
@@ -225,7 +225,7 @@ namespace EFTWebmail
         private void LoadConfiguration()
         {
             // Client configuration settings
-            short LogLevelRead = 0;
+            short ShortSettingRead = 0;
             bool UseSmartEmailTextBoxesRead = false;
             bool UseADExtensionsRead = false;
             bool LockFromFieldRead = false;
@@ -308,14 +308,14 @@ namespace EFTWebmail
 
             Configuration.Adhoc.LogPath = ConfigurationManager.AppSettings["LogPath"];
 
-            // LogLevelRead is reused as a scratch value for every short-coded enum below. The cast
+            // ShortSettingRead is reused as a scratch value for every short-coded enum below. The cast
             // is not range-checked, so any short that parses is accepted, even one that is not a
             // defined member.
-            if (short.TryParse(ConfigurationManager.AppSettings["LogLevel"], out LogLevelRead))
+            if (short.TryParse(ConfigurationManager.AppSettings["LogLevel"], out ShortSettingRead))
             {
                 // For example, LogLevel "5" is stored as (LogLevelTypes)5 whether or not that
                 // member exists. A value that does not parse gives Error.
-                Configuration.Adhoc.LogLevel = (LogLevelTypes)LogLevelRead;
+                Configuration.Adhoc.LogLevel = (LogLevelTypes)ShortSettingRead;
             }
             else
             {
@@ -334,9 +334,9 @@ namespace EFTWebmail
 
             Configuration.Adhoc.UploadEFTServer = ConfigurationManager.AppSettings["UploadEFTServerAddress"];
 
-            if (short.TryParse(ConfigurationManager.AppSettings["UploadProtocol"], out LogLevelRead))
+            if (short.TryParse(ConfigurationManager.AppSettings["UploadProtocol"], out ShortSettingRead))
             {
-                Configuration.Adhoc.UploadProtocol = (ProtocolTypes)LogLevelRead;
+                Configuration.Adhoc.UploadProtocol = (ProtocolTypes)ShortSettingRead;
             }
             else
             {
@@ -361,9 +361,9 @@ namespace EFTWebmail
             else
                 Configuration.Adhoc.BlackListDestinationDomain = "";
 
-            if (short.TryParse(ConfigurationManager.AppSettings["EmailBehavior"], out LogLevelRead))
+            if (short.TryParse(ConfigurationManager.AppSettings["EmailBehavior"], out ShortSettingRead))
             {
-                Configuration.Adhoc.EmailBehavior = (EmailBehaviorTypes)LogLevelRead;
+                Configuration.Adhoc.EmailBehavior = (EmailBehaviorTypes)ShortSettingRead;
             }
             else
             {
@@ -384,9 +384,9 @@ namespace EFTWebmail
 
             // MailContent
             Configuration.MailContent.URLPattern = ConfigurationManager.AppSettings["URLPattern"];
-            if (short.TryParse(ConfigurationManager.AppSettings["EmailTemplateFormat"], out LogLevelRead))
+            if (short.TryParse(ConfigurationManager.AppSettings["EmailTemplateFormat"], out ShortSettingRead))
             {
-                Configuration.MailContent.EmailTemplateFormat = (EmailTemplateTypes)LogLevelRead;
+                Configuration.MailContent.EmailTemplateFormat = (EmailTemplateTypes)ShortSettingRead;
             }
             else
             {
@@ -429,9 +429,9 @@ namespace EFTWebmail
             if (!int.TryParse(ConfigurationManager.AppSettings["SMTPServerPort"], out Configuration.SMTP.Port))
                 Configuration.SMTP.Port = 0;
 
-            if (short.TryParse(ConfigurationManager.AppSettings["SMTPAuthenticate"], out LogLevelRead))
+            if (short.TryParse(ConfigurationManager.AppSettings["SMTPAuthenticate"], out ShortSettingRead))
             {
-                Configuration.SMTP.AuthenticateMethod = (SMTPAuthenticateTypes)LogLevelRead;
+                Configuration.SMTP.AuthenticateMethod = (SMTPAuthenticateTypes)ShortSettingRead;
             }
             else
             {

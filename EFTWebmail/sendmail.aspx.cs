@@ -80,8 +80,7 @@ using Caldavel.EFTAdhoc.ActiveDirectory;
 			myEFTAdhoc = new EFTAdhoc();
 			HttpContext CurrentContext = System.Web.HttpContext.Current;
 
-			string host = CurrentContext.Request.UserHostAddress;
-			myEFTAdhoc.RemoteIPAddress = host;
+			myEFTAdhoc.RemoteIPAddress = CurrentContext.Request.UserHostAddress;
 
 			if ((bool)Application["UseADExtensions"] == true)
 			{
@@ -104,8 +103,8 @@ using Caldavel.EFTAdhoc.ActiveDirectory;
 
 			myEFTAdhoc.HTTPFilesToSend = CurrentContext.Request.Files;
 
-			EFTAdhoc.EFTAdhocValidationStatus varIsValidLocal = myEFTAdhoc.validate();
-			if (varIsValidLocal == EFTAdhoc.EFTAdhocValidationStatus.Ok)
+			EFTAdhoc.EFTAdhocValidationStatus validationStatus = myEFTAdhoc.validate();
+			if (validationStatus == EFTAdhoc.EFTAdhocValidationStatus.Ok)
 			{
 				try
 				{
@@ -129,7 +128,7 @@ using Caldavel.EFTAdhoc.ActiveDirectory;
 			}
 			else
 			{
-				this.modalValidationCode.Text = Convert.ToString((int)varIsValidLocal);
+				this.modalValidationCode.Text = Convert.ToString((int)validationStatus);
 			}
 		}
 
@@ -317,17 +316,17 @@ using Caldavel.EFTAdhoc.ActiveDirectory;
 					recipientList = recipientList.Replace(';', ',');
 
 					//Now append each email found in the recipient list to the cookie list
-					foreach (string line in recipientList.Split(','))
+					foreach (string recipientAddress in recipientList.Split(','))
 					{
 						if (cookieValue == "")
 						{
-							cookieValue = line.Trim();
+							cookieValue = recipientAddress.Trim();
 						}
 						else
 						{
-							if (!(cookieValue.Contains(line.Trim())))
+							if (!(cookieValue.Contains(recipientAddress.Trim())))
 							{
-								cookieValue = cookieValue + "," + line.Trim();
+								cookieValue = cookieValue + "," + recipientAddress.Trim();
 							}
 						}
 					}
