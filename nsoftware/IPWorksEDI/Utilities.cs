@@ -56,6 +56,17 @@ namespace nsoftware.core {
     public static byte[] GetBytes(string text) { return nsoftware.IPWorksEDI.ByteConverter.ToBytes(text); }
     public static string GetString(byte[] data) { return nsoftware.IPWorksEDI.ByteConverter.ToText(data); }
     public static byte[] SubArray(byte[] data, int offset, int count) { return nsoftware.IPWorksEDI.ArrayUtil.Slice(data, offset, count); }
+
+    /// <summary>
+    /// Moves the front of pending into buffer, as much as fits, and returns the count; pending
+    /// keeps the rest, or becomes null when all of it was taken.
+    /// </summary>
+    public static int TakeFront(ref byte[] pending, byte[] buffer) {
+      int count = Math.Min(buffer.Length, pending.Length);
+      Array.Copy(pending, 0, buffer, 0, count);
+      pending = count < pending.Length ? SubArray(pending, count, pending.Length - count) : null;
+      return count;
+    }
   }
 }
 

@@ -147,9 +147,7 @@ namespace nsoftware.core {
       }
       if (input != null) {
         if (pending != null && pending.Length > 0) {
-          bufferLength = System.Math.Min(buffer.Length, pending.Length);
-          Array.Copy(pending, 0, buffer, 0, bufferLength);
-          pending = bufferLength < pending.Length ? ByteUtil.SubArray(pending, bufferLength, pending.Length - bufferLength) : null;
+          bufferLength = ByteUtil.TakeFront(ref pending, buffer);
         }
         else {
           bufferLength = input.Read(buffer);

@@ -146,9 +146,7 @@ namespace nsoftware.core {
       if (input != null) {
         dataLength = 0;
         if (pending != null && pending.Length > 0) {
-          dataLength = System.Math.Min(inputBuffer.Length, pending.Length);
-          Array.Copy(pending, 0, inputBuffer, 0, dataLength);
-          pending = dataLength < pending.Length ? ByteUtil.SubArray(pending, dataLength, pending.Length - dataLength) : null;
+          dataLength = ByteUtil.TakeFront(ref pending, inputBuffer);
         }
         // Loops until the buffer is full or input is at its end; a short read is treated as
         // truncated content.
