@@ -25,7 +25,7 @@ namespace nsoftware.core {
     public const string h = "\r\n";
     public const string i = ":";
     public static readonly byte[] kz = m;
-    public const int k = 13;
+    public static readonly byte[] k = new byte[] { 13 };
     public static readonly byte[] l = new byte[] { 10 };
     public static readonly byte[] m = new byte[] { 13, 10 };
     public static readonly byte[] n = HeaderBodySeparator;

@@ -62,7 +62,7 @@ internal class ipe80j5 : ipe80d8 {
     else if (path.EndsWith("\\") || path.EndsWith("/")) {
       downloadDirectory = path;
     } else {
-      downloadDirectory = path + "\\";
+      downloadDirectory = path + (forwardSlashPaths ? "/" : "\\");
     }
   }
 
@@ -113,7 +113,7 @@ internal class ipe80j5 : ipe80d8 {
       if (version == 2 || version == 3) {
         formatter.b("yyyyMMdd");
       } else if (version == 0 || version == 1) {
-        formatter.b("");
+        formatter.b("yyMMdd");
       }
       return formatter.a(date);
     } catch (System.Exception) {
@@ -126,9 +126,9 @@ internal class ipe80j5 : ipe80d8 {
       nsoftware.core.j2cs.ipe80a formatter = new nsoftware.core.j2cs.ipe80a();
       System.DateTime date = new System.DateTime(fileTimestamp);
       if (version == 2 || version == 3) {
-        formatter.b("");
+        formatter.b("HHmmssSSSS");
       } else if (version == 0 || version == 1) {
-        formatter.b("");
+        formatter.b("HHmmss");
       }
       return formatter.a(date);
     } catch (System.Exception) {
@@ -371,6 +371,8 @@ internal class ipe80j5 : ipe80d8 {
     case 'H'://StartFile
       processStartFile();
       segmentsReceived = 0;
+      bytesReceived = 0;
+      receiveFailed = false;
       break;
     case 'I'://Ready message
       break;
@@ -563,6 +565,7 @@ internal class ipe80j5 : ipe80d8 {
         packet.a("99");// unspecified error
         packet.a("Y");
         break;
+      case 16://received file failed
       case 12://end file rejected
         packet = new ipe80ho(new byte[7]);
         packet.a(3);
@@ -621,13 +624,13 @@ internal class ipe80j5 : ipe80d8 {
           packet.a(106);
           packet.a("E");
           packet.a(padString(virtualFileName, 26, "Virtual File Name"));
-          if (version == 2 && ((virtualFileDate + virtualFileTime).Length == 18)) {
+          if ((version == 2 || version == 3) && ((virtualFileDate + virtualFileTime).Length == 18)) {
             packet.a(padString("", 3, "Reserved"));
           } else {
             packet.a(padString("", 9, "Reserved"));
           }
-          packet.a(padString(virtualFileDate, 6, "Virtual File Date"));
-          packet.a(padString(virtualFileTime, 6, "Virtual File Time"));
+          packet.a(padString(virtualFileDate, virtualFileDate.Length == 8 ? 8 : 6, "Virtual File Date"));
+          packet.a(padString(virtualFileTime, virtualFileTime.Length == 10 ? 10 : 6, "Virtual File Time"));
           packet.a(padString("", 8, "User Data"));
           packet.a(padString(serverSfid, 25, "Server SFID Code"));
           packet.a(padString(clientSfid, 25, "Client SFID Code"));
@@ -694,8 +697,13 @@ internal class ipe80j5 : ipe80d8 {
 
   private void processStartFile() {
     virtualFileName = ipe80ic.a(base.e, 5, 31).Trim();
-    virtualFileDate = ipe80ic.a(base.e, 40, 46).Trim();
-    virtualFileTime = ipe80ic.a(base.e, 46, 52).Trim();
+    if (version == 2 || version == 3) {
+      virtualFileDate = ipe80ic.a(base.e, 34, 42).Trim();
+      virtualFileTime = ipe80ic.a(base.e, 42, 52).Trim();
+    } else {
+      virtualFileDate = ipe80ic.a(base.e, 40, 46).Trim();
+      virtualFileTime = ipe80ic.a(base.e, 46, 52).Trim();
+    }
 
     string fileUserData = ipe80ic.a(base.e, 52, 60).Trim();
     string destination = ipe80ic.a(base.e, 60, 85).Trim();
@@ -861,7 +869,7 @@ internal class ipe80j5 : ipe80d8 {
       bytesReceived += length;
       a(1, bytesReceived, data, offset, length);
       if (outputFile == null && localFiles[0].Length > 0) {
-        bytesReceived = 0;
+        bytesReceived = length;
         outputFile = new nsoftware.core.j2cs.ipe80m(localFiles[0]);
       }
       if (outputFile != null) {
@@ -920,11 +928,11 @@ internal class ipe80j5 : ipe80d8 {
       w(false);
     } else if ((packetLength > 0) && (inputBuffer.b() > packetLength)) {
       ipe80ho packet = new ipe80ho();
-      packet = inputBuffer.a(0, packetLength);
-      packetLength = ipe80ic.e(packet.c(), 3, 1);
+      packet.a(inputBuffer.c(), 0, packetLength);
+      packetLength = ipe80ic.e(packet.c(), 1, 3);
       if (packet.b() == packetLength) {
         base.e = ipe80ic.a(packet.c());
-        inputBuffer.a();//FIFO
+        inputBuffer.a(0, packetLength);//FIFO
         packetLength = 0;
         w(false);
 

@@ -20,6 +20,7 @@ public class ComponentTests {
   [Fact] public void Gisbreceiver() { using (var c = new Gisbreceiver()) { c.LogDirectory = "logs"; Assert.Equal("logs", c.LogDirectory); Refused(() => c.Config("LogLevel=1")); } }
   [Fact] public void Gisbsender() { using (var c = new Gisbsender()) { c.DataFrom = "123"; Assert.Equal("123", c.DataFrom); Refused(() => c.Post()); } }
   [Fact] public void Oftpclient() { using (var c = new Oftpclient()) { c.ClientSSIDCode = "SSID"; Assert.Equal("SSID", c.ClientSSIDCode); Refused(() => c.Logon()); } }
+  [Fact] public void OftpclientDownloadDirectoryEndsWithThePlatformSeparator() { using (var c = new Oftpclient()) { c.DownloadDirectory = "in"; Assert.Equal("in" + System.IO.Path.DirectorySeparatorChar, c.DownloadDirectory); } }
   [Fact] public void Profilemgr() { using (var c = new Profilemgr()) { c.Organization = "Org"; Assert.Equal("Org", c.Organization); Refused(() => c.Config("LogLevel=1")); } }
   [Fact] public void Rnifreceiver() { using (var c = new Rnifreceiver()) { c.ActionCode = "PO"; Assert.Equal("PO", c.ActionCode); Refused(() => c.ReadRequest()); } }
 }

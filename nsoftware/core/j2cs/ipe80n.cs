@@ -12,7 +12,6 @@ namespace nsoftware.core.j2cs {
   internal class ipe80n {
     private readonly string path;
     internal object _l;
-    internal int _m = 0;
     public ipe80n(string a0) { path = a0 ?? ""; }
     public ipe80n(string a0, string a1) { path = System.IO.Path.Combine(a0 ?? "", a1 ?? ""); }
     public int Length;
@@ -20,7 +19,7 @@ namespace nsoftware.core.j2cs {
     public void Delete() { if (System.IO.File.Exists(path)) System.IO.File.Delete(path); else if (System.IO.Directory.Exists(path)) System.IO.Directory.Delete(path); }
     public bool Exists() { return h(); }
     public string GetAbsolutePath() { return i(); }
-    public object GetLength() { return n(); }
+    public long GetLength() { return m(); }
     public void Mkdirs() { System.IO.Directory.CreateDirectory(path); }
     public static object Separator() { return a(); }
     /// <summary>The path separator.</summary>
@@ -34,9 +33,10 @@ namespace nsoftware.core.j2cs {
     /// <summary>The full path.</summary>
     public string i() { return System.IO.Path.GetFullPath(path); }
     public object l() { return _l; }
-    public int m() { return _m; }
     /// <summary>The file length, 0 when it does not exist.</summary>
-    public long n() { return System.IO.File.Exists(path) ? new System.IO.FileInfo(path).Length : 0; }
+    public long m() { return System.IO.File.Exists(path) ? new System.IO.FileInfo(path).Length : 0; }
+    /// <summary>The time the file was last written, in ticks.</summary>
+    public long n() { return System.IO.File.GetLastWriteTime(path).Ticks; }
     protected internal ipe80n() { }
   }
 }
