@@ -712,7 +712,7 @@ namespace nsoftware.core {
         v("");
       }
       
-      if (!(aom == null || aom == "")) {
+      if (!(j == null || j == "")) {
         if (partnerInfo.ap()) {
           ipe80jr partnerSigningCert = partnerInfo.ao();
           if (partnerSigningCert != null) {
@@ -1250,6 +1250,7 @@ namespace nsoftware.core {
           throw(ipe80e5)ex;
         }
         
+        throw new ipe80e5(ex);
       }
       
     }
