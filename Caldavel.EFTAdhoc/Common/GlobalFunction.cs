@@ -191,7 +191,7 @@ namespace Caldavel.EFTAdhoc.Common
                 //Loop until our password is finished        
                 while (MyPassword.Length != intPassLength)
                 {
-                    if (Math.Floor(NextRandomDouble(randNumber) * int.MaxValue * 10d) > 8d)
+                    if (Math.Floor(NextRandomDouble(randNumber) * 10d) > 8d)
                     {
                         //Get a randon char from numbers        
                         MyChar = CHR2[Convert.ToInt32(Math.Floor(NextRandomDouble(randNumber) * CHR2_Length))];

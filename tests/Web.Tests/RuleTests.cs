@@ -112,5 +112,16 @@ namespace Web.Tests
             Assert.False(Registration.IsVersionExpired());
             Directory.Delete(dir, true);
         }
+
+        [Fact]
+        public void ObsoletePasswordGeneratorMixesLettersAndNumbers()
+        {
+#pragma warning disable 612
+            string password = GlobalFunction.rndPasswd(200, false);
+#pragma warning restore 612
+            Assert.Equal(200, password.Length);
+            Assert.Contains(password.Substring(1), ch => ch >= 'A' && ch <= 'Z');
+            Assert.Contains(password, ch => ch >= '0' && ch <= '9');
+        }
     }
 }
