@@ -869,7 +869,6 @@ internal class ipe80j5 : ipe80d8 {
       bytesReceived += length;
       a(1, bytesReceived, data, offset, length);
       if (outputFile == null && localFiles[0].Length > 0) {
-        bytesReceived = length;
         outputFile = new nsoftware.core.j2cs.ipe80m(localFiles[0]);
       }
       if (outputFile != null) {
